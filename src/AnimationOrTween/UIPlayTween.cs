@@ -1,0 +1,69 @@
+namespace AnimationOrTween
+{
+	/// <summary>
+	/// Explicit values are used, so keep them stable if they are stored or serialized.
+	/// </summary>
+	public enum Trigger
+	{
+		OnClick = 0,
+		
+        OnHover = 1,
+		
+        OnPress = 2,
+		
+        OnHoverTrue = 3,
+		
+        OnHoverFalse = 4,
+		
+        OnPressTrue = 5,
+		
+        OnPressFalse = 6,
+		
+        OnActivate = 7,
+		
+        OnActivateTrue = 8,
+		
+        OnActivateFalse = 9,
+		
+        OnDoubleClick = 10,
+		
+        OnSelect = 11,
+    	
+        OnSelectTrue = 12,
+    	
+        OnSelectFalse = 13,
+	}
+
+	/// <summary>
+	/// The sign gives the play direction, and 0 flips the current direction.
+	/// </summary>
+	public enum Direction
+	{
+		Reverse = -1,
+		
+        Toggle = 0,
+		
+        Forward = 1,
+	}
+	
+	public enum EnableCondition
+	{
+		DoNothing = 0,
+		
+		EnableThenPlay = 1,
+		
+		IgnoreDisabledState = 2,
+	}
+	
+	/// <summary>
+	/// The sign matches Direction: disable after playing in that direction, or 0 to never disable.
+	/// </summary>
+	public enum DisableCondition
+	{
+		DisableAfterReverse = -1,
+		
+        DoNotDisable = 0,
+		
+		DisableAfterForward = 1,
+	}
+}
