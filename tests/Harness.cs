@@ -26,16 +26,23 @@ public abstract class SceneTest
 
     protected SceneTest()
     {
-        Host.Reset();
+        Restart();
         Host.SceneBuilder = null;
         Debug.Echo = false;
-        foreach (var s in statics) s.Key.SetValue(null, Copy(s.Value));
         PlayerPrefs.DeleteAll();
         UnityEngine.Random.InitState(7);
         Input.mousePosition = Vector3.zero;
         Application.internetReachability = NetworkReachability.NotReachable;
         AppStore.buying = AppStore.BuySuccess = false;
         AppStore.BuyID = 0;
+    }
+
+    /// <summary>A new start of the program: no objects, the scripts' statics as at load, PlayerPrefs as last saved.</summary>
+    protected static void Restart()
+    {
+        Host.Reset();
+        foreach (var s in statics) s.Key.SetValue(null, Copy(s.Value));
+        PlayerPrefs.Load();
     }
 
     /// <summary>A new scene object with the given scripts and parts.</summary>
