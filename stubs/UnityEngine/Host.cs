@@ -134,17 +134,30 @@ namespace UnityEngine
             Debug.LogError(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
         }
 
-        // Inspector references that no scene wired get blank placeholder objects (missing art).
+        /// <summary>Length of the blank arrays given to unwired array references (the scripts index up to 19).</summary>
+        public const int PlaceholderArrayLength = 20;
+
+        // Inspector references that no scene wired get blank placeholder objects (missing art);
+        // arrays of them get PlaceholderArrayLength blank entries.
         internal static void FillPlaceholders(Component c)
         {
             for (Type t = c.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
                 {
                     if (f.GetValue(c) != null) continue;
-                    if (f.FieldType == typeof(GameObject)) f.SetValue(c, new GameObject(f.Name, true));
-                    else if (typeof(Component).IsAssignableFrom(f.FieldType) && f.FieldType.Assembly == typeof(Object).Assembly && !f.FieldType.IsAbstract)
-                        f.SetValue(c, new GameObject(f.Name, true).AddComponent(f.FieldType));
+                    Type e = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+                    if (e != typeof(GameObject) && !(typeof(Component).IsAssignableFrom(e) && e.Assembly == typeof(Object).Assembly && !e.IsAbstract)) continue;
+                    if (!f.FieldType.IsArray) { f.SetValue(c, Placeholder(f.Name, e)); continue; }
+                    Array a = Array.CreateInstance(e, PlaceholderArrayLength);
+                    for (int i = 0; i < a.Length; i++) a.SetValue(Placeholder(f.Name + i, e), i);
+                    f.SetValue(c, a);
                 }
+        }
+
+        static Object Placeholder(string name, Type type)
+        {
+            var go = new GameObject(name, true);
+            return type == typeof(GameObject) ? (Object)go : go.AddComponent(type);
         }
 
         internal static void QueueDestroy(Object obj, float t) { destroys.Add(new KeyValuePair<Object, float>(obj, Time.time + t)); }
