@@ -146,3 +146,203 @@ public class TownMenuTests : TownBaseTests
         NoErrors();
     }
 }
+
+public class TownShopTests : TownBaseTests
+{
+    /// <summary>A saved game (not a new one) with the given gold, the Game state and the item bag.</summary>
+    static void SavedGame(int gold)
+    {
+        PlayerPrefs.SetInt("Town_Save_Lado", 1);
+        PlayerPrefs.SetInt("Gold", gold);
+        Add<Game>();
+        Add<Game_Items>();
+    }
+
+    [Fact]
+    public void InnBedIsPaidHealsAndSleepsTheNightAway()
+    {
+        SavedGame(4000);
+        Player.Hp = 100; Player.Hp_max = 1000;
+        Player_1.Human_Hp = 10; Player_1.Human_HpMax = 200;
+        var inn = Add<UI_2Jdk_Hotel>();
+        inn.icon = Many<UISprite>("Icon", 5);
+        inn.label_name = Many<UILabel>("Name", 5);
+        inn.label_jiage = Many<UILabel>("Price", 5);
+        inn.label_tip = Many<UILabel>("Tip", 5);
+        var bed1 = Button<UI_2Jdk_Hotel_button>("Bed1");
+        bed1.Num = 1;
+        var bed2 = Button<UI_2Jdk_Hotel_button>("Bed2");
+        bed2.Num = 2;
+        EnterTown(0);
+        float night = Game.Game_timer;
+
+        Assert.Equal("3500 G", inn.label_jiage[0].text);
+        Assert.False(On(bed2));
+        Assert.False(Click(bed2));
+        Assert.True(Click(bed1));
+        Assert.Equal(500, Game.Gold);
+        Assert.Equal(300, Player.Hp);
+        Assert.Equal(50, Player_1.Human_Hp);
+        Assert.True(Game.Game_timer >= night + 900);
+        Assert.True(UI_2Jdk_Hotel.Sleeping);
+        Assert.False(UI_fire.UI_open);
+        Frames(2);
+        Assert.Equal(500, PlayerPrefs.GetInt("Gold"));
+        Assert.True(Host.RunUntil(() => !UI_2Jdk_Hotel.Sleeping, 600));
+        Assert.False(Game.InTown);
+        NoErrors();
+    }
+
+    [Fact]
+    public void RepairPricesTheDamagedPartAndRestoresIt()
+    {
+        SavedGame(1000);
+        PlayerPrefs.SetInt("Zhupao1_Naijiu", 70);
+        Add<Player_Zhupao>();
+        Add<Player_Fupao>();
+        var shop = Add<UI_2Jdk_TankRepair>();
+        shop.label_name = Many<UILabel>("Name", 5);
+        shop.label_Naijiu = Many<UILabel>("Naijiu", 5);
+        shop.icon = Many<UISprite>("Icon", 5);
+        shop.label_Repair = Many<UILabel>("Repair", 5);
+        var gun = Button<UI_2Jdk_TankRepair_button>("Repair1");
+        gun.Num = 1;
+        var mg = Button<UI_2Jdk_TankRepair_button>("Repair2");
+        mg.Num = 2;
+        EnterTown(0);
+
+        Assert.Equal("70/100", shop.label_Naijiu[0].text);
+        Assert.Equal("180", shop.label_Repair[0].text);
+        Assert.Equal("无损坏", shop.label_Repair[1].text);
+        Assert.False(Click(mg));
+        Assert.True(Click(gun));
+        Frames(2);
+        Assert.Equal(820, Game.Gold);
+        Assert.Equal(100, Game.Player_zhupao_Naijiu);
+        Assert.Equal(100, PlayerPrefs.GetInt("Zhupao1_Naijiu"));
+        Assert.Equal("无损坏", shop.label_Repair[0].text);
+        Assert.False(On(gun));
+        NoErrors();
+    }
+
+    [Fact]
+    public void SupplyRefillsAmmoAndArmourForGoldOnEveryButton()
+    {
+        SavedGame(10000);
+        Player.Sp = 0; Player.Sp_max = 100;
+        Add<Player_Zhupao>();
+        Add<Player_Fupao>();
+        Add<Player_SE>();
+        var shop = Add<UI_2Jdk_TankSupply>();
+        shop.label_name = Many<UILabel>("Name", 5);
+        shop.label_tip = Many<UILabel>("Tip", 4);
+        shop.label_dan = Many<UILabel>("Dan", 4);
+        shop.label_quan = Many<UILabel>("Quan", 5);
+        var b = new UI_2Jdk_TankSupply_button[9];
+        for (int i = 0; i < 9; i++) { b[i] = Button<UI_2Jdk_TankSupply_button>("Supply" + i); b[i].Num = i; }
+        EnterTown(0);
+
+        Assert.Equal("3/62", shop.label_tip[0].text);
+        Assert.Equal("295", shop.label_quan[0].text);
+        Assert.Equal("1/10发", shop.label_dan[1].text);
+        Assert.Equal("10", shop.label_quan[3].text);
+        foreach (int n in new[] { 7, 8, 1, 2, 3, 4, 5, 0 })
+        {
+            Assert.True(Click(b[n]), "button " + n);
+            Frames(2);
+        }
+        // 1 + 9 armour, 5 + 290 main, 1 + 543 secondary, 8 + 240 special
+        Assert.Equal(10000 - 1097, Game.Gold);
+        Assert.Equal(100, Player.Sp);
+        Assert.Equal("62", Game.Player_zhupao_Bullet);
+        Assert.Equal(6000, Game.Player_fupao_Bullet);
+        Assert.Equal(32, Player_SE.Se1_Bullet);
+        Assert.Equal("已满载", shop.label_quan[4].text);
+        foreach (var x in b) Assert.False(On(x));
+        NoErrors();
+    }
+
+    [Fact]
+    public void ReformTakesGoldAndMaterialsAndRaisesThePart()
+    {
+        SavedGame(5000);
+        PlayerPrefs.SetInt("Items_zhupaoNeed", 10);
+        Add<Player_Zhupao>();
+        var shop = Add<UI_2Jdk_TankReform>();
+        var reform = Button<UI_2Jdk_TankReform_button>("Reform");
+        EnterTown(0);
+
+        Assert.Equal("0/10", shop.label_lv.text);
+        Assert.Equal("1500", shop.label_gold.text);
+        Assert.Equal("1012", shop.label_up1_after.text);
+        Assert.True(Click(reform));
+        Frames(2);
+        Assert.Equal(3500, Game.Gold);
+        Assert.Equal(6, Game_Items.Items_zhupaoNeed);
+        Assert.Equal(1, Player_Zhupao.Zhupao1_Lv);
+        Assert.Equal(1012, Game.Player_zhupao_Atk);
+        Assert.Equal("1/10", shop.label_lv.text);
+        // the next level needs 10 materials: 6 are refused
+        Assert.Equal(10, UI_2Jdk_TankReform.Lv_need);
+        Assert.False(Click(reform));
+        NoErrors();
+    }
+
+    [Fact]
+    public void TankItemShopListsTheTownsFiveItemsAndSellsOne()
+    {
+        SavedGame(250);
+        var shop = Add<UI_2Jdk_TankItems>();
+        shop.icon = Many<UISprite>("Icon", 5);
+        shop.label_name = Many<UILabel>("Name", 5);
+        shop.label_jiage = Many<UILabel>("Price", 5);
+        shop.label_tip = Many<UILabel>("Tip", 5);
+        var battery = Button<UI_2Jdk_TankItems_button>("Item1");
+        battery.Num = 1;
+        var hp = Button<UI_2Jdk_TankItems_button>("Item2");
+        hp.Num = 2;
+        EnterTown(7);
+
+        Assert.Equal(Game_Items.Items_hp1_name, shop.label_name[1].text);
+        Assert.Equal("200 G", shop.label_jiage[1].text);
+        Assert.Equal("Items_BulletSE", shop.icon[4].spriteName);
+        Assert.False(Click(battery));
+        Assert.True(Click(hp));
+        Assert.Equal(50, Game.Gold);
+        Assert.Equal(1, Game_Items.Items_hp1);
+        Assert.Equal("获得 " + Game_Items.Items_hp1_name, UI_3Jdk_Tip.Label_text);
+        Frames(2);
+        Assert.Equal(1, PlayerPrefs.GetInt("Items_hp1"));
+        Assert.False(On(hp));
+        NoErrors();
+    }
+
+    [Fact]
+    public void OnFootShopListsTheHealingItemsAndSellsOne()
+    {
+        SavedGame(1000);
+        var shop = Add<UI_2Jdk_HumanItems>();
+        shop.icon = Many<UISprite>("Icon", 5);
+        shop.label_name = Many<UILabel>("Name", 5);
+        shop.label_jiage = Many<UILabel>("Price", 5);
+        shop.label_tip = Many<UILabel>("Tip", 5);
+        var b = new UI_2Jdk_HumanItems_button[5];
+        for (int i = 0; i < 5; i++) { b[i] = Button<UI_2Jdk_HumanItems_button>("Human" + (i + 1)); b[i].Num = i + 1; }
+        EnterTown(54);
+
+        Assert.Equal(Game_Items.Items_Human_Hp1_name, shop.label_name[0].text);
+        Assert.Equal("500 G", shop.label_jiage[0].text);
+        Assert.Equal(Game_Items.Items_Human_Power_name, shop.label_name[4].text);
+        Assert.False(On(b[4]));
+        Assert.True(Click(b[0]));
+        Assert.Equal(500, Game.Gold);
+        Assert.Equal(1, Game_Items.Items_Human_Hp1);
+        Frames(2);
+        Assert.True(Click(b[0]));
+        Frames(2);
+        Assert.Equal(0, Game.Gold);
+        Assert.Equal(2, PlayerPrefs.GetInt("Items_Human_Hp1"));
+        Assert.False(On(b[0]));
+        NoErrors();
+    }
+}
