@@ -71,7 +71,7 @@ public class UI_2Jdk_Hotel : MonoBehaviour {
 			{
 				// Music is restored from the saved setting, undoing the BGM_Open = 0 set when the
 				// sleep began.
-				UI_fire.BGM_Open = PlayerPrefs.GetInt("BGM_Open",0);
+				UI_fire.BGM_Open = PlayerPrefs.GetInt("BGM_Open",1);
 				Tip_Sleep_timer = 0;
 				Sleeping = false;
 				Panel_Sleep.GetComponent<TweenPosition>().PlayReverse();

@@ -41,8 +41,21 @@ public abstract class TownBaseTests : SceneTest
     protected static T RowPrefab<T, TUse>() where T : Component where TUse : Component
     {
         GameObject p = Prefab("Row", typeof(T));
-        Prefab("Button_Use", typeof(UIButton), typeof(TUse)).transform.SetParent(p.transform, false);
-        return p.GetComponent<T>();
+        GameObject use = Prefab("Button_Use", typeof(UIButton), typeof(TUse));
+        use.transform.SetParent(p.transform, false);
+        T row = p.GetComponent<T>();
+        // each row's own button and labels, so the copies do not share the placeholders
+        foreach (var f in typeof(T).GetFields())
+        {
+            if (f.FieldType == typeof(UIButton)) f.SetValue(row, use.GetComponent<UIButton>());
+            else if (typeof(UIWidget).IsAssignableFrom(f.FieldType))
+            {
+                GameObject w = Prefab(f.Name, f.FieldType);
+                w.transform.SetParent(p.transform, false);
+                f.SetValue(row, w.GetComponents<UIWidget>()[0]);
+            }
+        }
+        return row;
     }
 
     protected static T Row<T>(GameObject grid, Func<T, bool> match) where T : class
@@ -158,6 +171,26 @@ public class TownShopTests : TownBaseTests
         Add<Game_Items>();
     }
 
+    static UI_2Jdk_TankRepair RepairShop()
+    {
+        var shop = Add<UI_2Jdk_TankRepair>();
+        shop.label_name = Many<UILabel>("Name", 5);
+        shop.label_Naijiu = Many<UILabel>("Naijiu", 5);
+        shop.icon = Many<UISprite>("Icon", 5);
+        shop.label_Repair = Many<UILabel>("Repair", 5);
+        return shop;
+    }
+
+    static UI_2Jdk_TankSupply SupplyShop()
+    {
+        var shop = Add<UI_2Jdk_TankSupply>();
+        shop.label_name = Many<UILabel>("Name", 5);
+        shop.label_tip = Many<UILabel>("Tip", 4);
+        shop.label_dan = Many<UILabel>("Dan", 4);
+        shop.label_quan = Many<UILabel>("Quan", 5);
+        return shop;
+    }
+
     [Fact]
     public void InnBedIsPaidHealsAndSleepsTheNightAway()
     {
@@ -177,6 +210,7 @@ public class TownShopTests : TownBaseTests
         float night = Game.Game_timer;
 
         Assert.Equal("3500 G", inn.label_jiage[0].text);
+        // mistake: too little gold for the better bed
         Assert.False(On(bed2));
         Assert.False(Click(bed2));
         Assert.True(Click(bed1));
@@ -188,8 +222,10 @@ public class TownShopTests : TownBaseTests
         Assert.False(UI_fire.UI_open);
         Frames(2);
         Assert.Equal(500, PlayerPrefs.GetInt("Gold"));
+        Assert.Equal(0, UI_fire.BGM_Open);
         Assert.True(Host.RunUntil(() => !UI_2Jdk_Hotel.Sleeping, 600));
         Assert.False(Game.InTown);
+        Assert.Equal(1, UI_fire.BGM_Open);
         NoErrors();
     }
 
@@ -200,11 +236,7 @@ public class TownShopTests : TownBaseTests
         PlayerPrefs.SetInt("Zhupao1_Naijiu", 70);
         Add<Player_Zhupao>();
         Add<Player_Fupao>();
-        var shop = Add<UI_2Jdk_TankRepair>();
-        shop.label_name = Many<UILabel>("Name", 5);
-        shop.label_Naijiu = Many<UILabel>("Naijiu", 5);
-        shop.icon = Many<UISprite>("Icon", 5);
-        shop.label_Repair = Many<UILabel>("Repair", 5);
+        var shop = RepairShop();
         var gun = Button<UI_2Jdk_TankRepair_button>("Repair1");
         gun.Num = 1;
         var mg = Button<UI_2Jdk_TankRepair_button>("Repair2");
@@ -213,6 +245,7 @@ public class TownShopTests : TownBaseTests
 
         Assert.Equal("70/100", shop.label_Naijiu[0].text);
         Assert.Equal("180", shop.label_Repair[0].text);
+        // mistake: the undamaged gun costs nothing and can't be repaired
         Assert.Equal("无损坏", shop.label_Repair[1].text);
         Assert.False(Click(mg));
         Assert.True(Click(gun));
@@ -233,11 +266,7 @@ public class TownShopTests : TownBaseTests
         Add<Player_Zhupao>();
         Add<Player_Fupao>();
         Add<Player_SE>();
-        var shop = Add<UI_2Jdk_TankSupply>();
-        shop.label_name = Many<UILabel>("Name", 5);
-        shop.label_tip = Many<UILabel>("Tip", 4);
-        shop.label_dan = Many<UILabel>("Dan", 4);
-        shop.label_quan = Many<UILabel>("Quan", 5);
+        var shop = SupplyShop();
         var b = new UI_2Jdk_TankSupply_button[9];
         for (int i = 0; i < 9; i++) { b[i] = Button<UI_2Jdk_TankSupply_button>("Supply" + i); b[i].Num = i; }
         EnterTown(0);
@@ -258,6 +287,7 @@ public class TownShopTests : TownBaseTests
         Assert.Equal(6000, Game.Player_fupao_Bullet);
         Assert.Equal(32, Player_SE.Se1_Bullet);
         Assert.Equal("已满载", shop.label_quan[4].text);
+        // mistake: nothing left to buy once everything is full
         foreach (var x in b) Assert.False(On(x));
         NoErrors();
     }
@@ -289,6 +319,37 @@ public class TownShopTests : TownBaseTests
     }
 
     [Fact]
+    public void OnFootTheTankShopsOnlyShowATip()
+    {
+        SavedGame(100000);
+        PlayerPrefs.SetInt("Zhupao1_Naijiu", 70);
+        PlayerPrefs.SetInt("Items_zhupaoNeed", 10);
+        Add<Player_Zhupao>();
+        RepairShop();
+        SupplyShop();
+        Add<UI_2Jdk_TankReform>();
+        var repair = Button<UI_2Jdk_TankRepair_button>("Repair");
+        repair.Num = 1;
+        var supply = Button<UI_2Jdk_TankSupply_button>("Supply");
+        var reform = Button<UI_2Jdk_TankReform_button>("Reform");
+        var items = Button<UI_2Jdk_TankItems_button>("Items");
+        items.Num = 1;
+        EnterTown(0);
+        Game.User_Num = 1;
+        foreach (var pair in new (Component, string)[] { (repair, "你的战车在哪？"), (supply, "这可是好几吨重的……"),
+            (reform, "是要改造你？"), (items, "……你的车不见了吗？") })
+        {
+            Assert.True(Click(pair.Item1), pair.Item2);
+            Assert.Equal(pair.Item2, UI_3Jdk_Tip.Label_text);
+        }
+        Assert.Equal(100000, Game.Gold);
+        Assert.Equal(0, Game_Items.Items_chuanzhenNeed);
+        Assert.Equal(0, Player_Zhupao.Zhupao1_Lv);
+        Assert.Equal(70, Player_Zhupao.Zhupao1_Naijiu);
+        NoErrors();
+    }
+
+    [Fact]
     public void TankItemShopListsTheTownsFiveItemsAndSellsOne()
     {
         SavedGame(250);
@@ -306,7 +367,7 @@ public class TownShopTests : TownBaseTests
         Assert.Equal(Game_Items.Items_hp1_name, shop.label_name[1].text);
         Assert.Equal("200 G", shop.label_jiage[1].text);
         Assert.Equal("Items_BulletSE", shop.icon[4].spriteName);
-        Assert.False(Click(battery));
+        Assert.False(Click(battery)); // 300 G, too dear
         Assert.True(Click(hp));
         Assert.Equal(50, Game.Gold);
         Assert.Equal(1, Game_Items.Items_hp1);
@@ -343,6 +404,135 @@ public class TownShopTests : TownBaseTests
         Assert.Equal(0, Game.Gold);
         Assert.Equal(2, PlayerPrefs.GetInt("Items_Human_Hp1"));
         Assert.False(On(b[0]));
+        NoErrors();
+    }
+}
+
+public class TownExchangeTests : TownBaseTests
+{
+    GameObject grid;
+
+    void BuildExchange(int tickets)
+    {
+        PlayerPrefs.SetInt("Items_GameExchange", tickets);
+        Add<Game>();
+        Add<Game_Items>();
+        Add<Player_Zhupao>();
+        var shop = Add<UI_2Jdk_GameExchange>();
+        grid = Obj("Grid", typeof(UIGrid));
+        shop.Grid_Tag_obj = grid;
+        shop.Grid_Tag_obj2 = grid.GetComponent<UIGrid>();
+        var row = RowPrefab<UI_2Jdk_GameExchange_button, UI_2Jdk_GameExchange_button_use>();
+        shop.GameExchange_button_obj = row.gameObject;
+        EnterTown(13);
+    }
+
+    UI_2Jdk_GameExchange_button_use Use(int num)
+    {
+        return Row<UI_2Jdk_GameExchange_button>(grid, r => r.Num == num).Button_Use.GetComponent<UI_2Jdk_GameExchange_button_use>();
+    }
+
+    [Fact]
+    public void HundredTicketsBuyAGradeSevenPartOnce()
+    {
+        BuildExchange(100);
+        Assert.Equal(6, grid.transform.childCount);
+        var row = Row<UI_2Jdk_GameExchange_button>(grid, r => r.Num == 107);
+        Assert.Equal("G-次元主炮", row.label_Name.text);
+        Assert.Equal("100 奖品兑换券", row.label_Jiage.text);
+
+        Assert.True(Click(Use(107)));
+        Assert.Equal(0, Game_Items.Items_GameExchange);
+        Assert.Equal(1, Player_Zhupao.Zhupao7_Have);
+        Assert.Equal(1, PlayerPrefs.GetInt("Zhupao7_Have"));
+        Assert.Equal("获得 G-次元主炮", UI_3Jdk_Tip.Label_text);
+        Frames(2);
+        Assert.Equal(5, grid.transform.childCount);
+        Assert.Null(Row<UI_2Jdk_GameExchange_button>(grid, r => r.Num == 107));
+        NoErrors();
+    }
+
+    [Fact]
+    public void NinetyNineTicketsAreRefused()
+    {
+        BuildExchange(99);
+        Assert.True(Click(Use(207)));
+        Assert.Equal(99, Game_Items.Items_GameExchange);
+        Assert.Equal(0, Player_Fupao.Fupao7_Have);
+        Assert.Equal("奖品兑换券不足", UI_3Jdk_Tip.Label_text);
+        Frames(2);
+        Assert.Equal(6, grid.transform.childCount);
+        NoErrors();
+    }
+}
+
+public class TownGarageTests : TownBaseTests
+{
+    GameObject grid;
+
+    void OpenGarage(int category)
+    {
+        PlayerPrefs.SetInt("Town_Save_Lado", 1);
+        PlayerPrefs.SetInt("Zhupao3_Have", 1);
+        Add<Game>();
+        Add<Player_Zhupao>();
+        var list = Add<UI_2Jdk_ZBliebiao>();
+        grid = Obj("Grid", typeof(UIGrid));
+        list.Grid_Tag_obj = grid;
+        list.Grid_Tag_obj2 = grid.GetComponent<UIGrid>();
+        var row = RowPrefab<UI_2Jdk_ZBliebiao_button, UI_2Jdk_ZBliebiao_button_Use>();
+        list.ZB1_button_obj = row.gameObject;
+        var menu = Button<UI_open>("Button_menu");
+        var garage = Button<UI_dk_tank_button>("Button_zhupao");
+        garage.Num_2Jdk = 2;
+        garage.ZB_Num = category;
+        Frames(1);
+        Assert.True(Click(menu));
+        Assert.True(Click(garage));
+        Frames(2);
+    }
+
+    UI_2Jdk_ZBliebiao_button Row(int num) { return Row<UI_2Jdk_ZBliebiao_button>(grid, r => r.Num == num); }
+
+    [Fact]
+    public void OwnedGunsAreListedAndEquippingOneFitsIt()
+    {
+        OpenGarage(1);
+        Assert.Equal(3, grid.transform.childCount);
+        var gun3 = Row(103);
+        Assert.Equal("装甲破坏炮", gun3.label_Name.text);
+        Assert.Equal("950", gun3.label_Atk.text);
+        Assert.Equal("使用中", Row(101).button_label.text);
+        Assert.Equal("装备", gun3.button_label.text);
+
+        Assert.True(Click(gun3.Button_Use));
+        Frames(1);
+        Assert.Equal(2, Player_Zhupao.Zhupao_Num);
+        Assert.Equal("装甲破坏炮", Game.Player_zhupao_Name);
+        Assert.Equal(950, Game.Player_zhupao_Atk);
+        Assert.Equal(8.5f, Game.Player_zhupao_Weight / 100f);
+        Assert.False(gun3.Button_Use.isEnabled);
+        Assert.True(Row(101).Button_Use.isEnabled);
+        Assert.Equal(2, PlayerPrefs.GetInt("Zhupao_Num"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void AnUnownedGunIsNotFittedButOffersTheCodeInput()
+    {
+        OpenGarage(1);
+        var gun2 = Row(102);
+        Assert.Equal("获取", gun2.button_label.text);
+        Assert.True(Click(gun2.Button_Use));
+        Frames(1);
+        Assert.Equal(0, Player_Zhupao.Zhupao_Num);
+        Assert.True(UI_3Jdk_Mima.on);
+        Assert.Equal(1, UI_3Jdk_Mima.M_Num);
+
+        Player.Autoing = true;
+        Assert.True(Click(Row(103).Button_Use));
+        Assert.Equal(0, Player_Zhupao.Zhupao_Num);
+        Assert.Equal("战斗中，不可更换装备", UI_3Jdk_Tip.Label_text);
         NoErrors();
     }
 }
