@@ -6,8 +6,6 @@ using Xunit;
 
 public abstract class TownBaseTests : SceneTest
 {
-    protected GameObject player;
-
     protected static T[] Many<T>(string name, int n) where T : Component, new()
     {
         var a = new T[n];
@@ -23,13 +21,12 @@ public abstract class TownBaseTests : SceneTest
     protected static bool On(Component c) { return c.GetComponent<UIButton>().isEnabled; }
 
     /// <summary>The tank drives into a town's gate once the gate's 3-second entry lock is over.</summary>
-    protected void EnterTown(int town, int kind = 0)
+    protected static void EnterTown(int town)
     {
         var gate = Obj("Gate", typeof(BoxCollider2D), typeof(PlayerInTown)).GetComponent<PlayerInTown>();
         gate.GetComponent<BoxCollider2D>().isTrigger = true;
         gate.Town_Num = town;
-        gate.TownOrScene = kind;
-        player = Obj("Player", typeof(BoxCollider2D));
+        var player = Obj("Player", typeof(BoxCollider2D));
         player.tag = "Player";
         player.transform.position = new Vector3(50, 0, 0);
         Frames(160);
