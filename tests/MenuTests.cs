@@ -1,0 +1,460 @@
+// Jobs 19-26: item bag, repair kit, codes, fast travel, tasks, dialogue, hunter status, HUD.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public abstract class MenuScene : SceneTest
+{
+    protected UI_fire hud;
+    protected GameObject openButton, closeButton;
+
+    /// <summary>The HUD with its panel lists, and the menu's open and close buttons.</summary>
+    protected void Hud()
+    {
+        hud = Add<UI_fire>("UI_fire");
+        hud.Tip_sprite = Many<UISprite>(3);
+        hud.Panel_UI_for_SetFalse = Many<UIPanel>(4);
+        hud.gameObject.AddComponent<AudioSource>();
+        openButton = Obj("Button_open", typeof(UIButton), typeof(UI_open));
+        closeButton = Obj("Button_close", typeof(UIButton), typeof(UI_open));
+        closeButton.GetComponent<UI_open>().thisNum = 1;
+    }
+
+    protected static T[] Many<T>(int n) where T : Component, new()
+    {
+        return Enumerable.Range(0, n).Select(i => Add<T>(typeof(T).Name + i)).ToArray();
+    }
+
+    /// <summary>A tank-page button that opens a second-level page (0 items, 1 fax, 4 tasks, 6 hunter).</summary>
+    protected static GameObject PageButton(int page)
+    {
+        var go = Obj("Button_page" + page, typeof(UIButton), typeof(UI_dk_tank_button));
+        go.GetComponent<UI_dk_tank_button>().Num_2Jdk = page;
+        return go;
+    }
+
+    protected static string Tip() { return UI_3Jdk_Tip.Label_text; }
+}
+
+public class MenuItemsTests : MenuScene
+{
+    GameObject grid, bagButton;
+    UI_3Jdk_ItemsUse panel;
+    GameObject use, sell;
+
+    void BuildBag()
+    {
+        Add<Game>();
+        Add<Game_Items>();
+        Hud();
+        var bag = Add<UI_2Jdk_Items>("UI_2Jdk_Items");
+        grid = Obj("Grid", typeof(UIGrid));
+        bag.Grid_Tag_obj = grid;
+        bag.Grid_Tag_obj2 = grid.GetComponent<UIGrid>();
+        var slot = Prefab("Items_button", typeof(UIButton), typeof(UI_2Jdk_Items_button));
+        slot.GetComponent<UI_2Jdk_Items_button>().all = slot;
+        var count = Prefab("label_num", typeof(UILabel));
+        count.transform.SetParent(slot.transform);
+        slot.GetComponent<UI_2Jdk_Items_button>().label_num = count.GetComponent<UILabel>();
+        bag.Items_button_obj = slot;
+        bagButton = PageButton(0);
+        panel = Add<UI_3Jdk_ItemsUse>("UI_3Jdk_ItemsUse");
+        use = Obj("Button_use", typeof(UIButton), typeof(UI_3Jdk_ItemsUse_button));
+        use.GetComponent<UI_3Jdk_ItemsUse_button>().Num = 1;
+        sell = Obj("Button_sell", typeof(UIButton), typeof(UI_3Jdk_ItemsUse_button));
+        sell.GetComponent<UI_3Jdk_ItemsUse_button>().Num = 2;
+    }
+
+    void OpenBag()
+    {
+        Frames(1);
+        Assert.True(Click(openButton));
+        Assert.True(Click(bagButton));
+        Frames(3);
+    }
+
+    UI_2Jdk_Items_button Slot(int item)
+    {
+        for (int i = 0; i < grid.transform.childCount; i++)
+        {
+            var s = grid.transform.GetChild(i).GetComponent<UI_2Jdk_Items_button>();
+            if (s != null && s.Items_Num == item) return s;
+        }
+        return null;
+    }
+
+    [Fact]
+    public void HeldItemsAreListedUsedAndSold()
+    {
+        PlayerPrefs.SetInt("Items_wallet1", 2);
+        PlayerPrefs.SetInt("Items_zhupaoNeed", 1);
+        BuildBag();
+        OpenBag();
+        Assert.Equal("2", Slot(7).label_num.text);
+        Assert.NotNull(Slot(1));
+        Assert.Null(Slot(2));
+
+        Assert.True(Click(Slot(7)));
+        Frames(2);
+        Assert.Equal("破旧钱包", panel.Panel_3Jdk_Items_Label_name.text);
+        Assert.True(Click(use));
+        Assert.Equal(100, Game.Gold);
+        Assert.Equal(1, Game_Items.Items_wallet1);
+        Assert.Equal("获得100金币", Tip());
+
+        Assert.True(Click(Slot(1)));
+        Frames(1);
+        Assert.True(Click(sell));
+        Assert.Equal(600, Game.Gold);
+        Assert.Equal(0, Game_Items.Items_zhupaoNeed);
+        Frames(3);
+        Assert.Equal(1, PlayerPrefs.GetInt("Items_wallet1"));
+        Assert.Equal(600, PlayerPrefs.GetInt("Gold"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void AnEmptiedItemLeavesTheListAndCannotBeSold()
+    {
+        PlayerPrefs.SetInt("Items_zhupaoNeed", 1);
+        BuildBag();
+        OpenBag();
+        Click(Slot(1));
+        Frames(1);
+        Click(sell);
+        Frames(3);
+        Assert.Null(Slot(1));
+        Assert.Equal("0", UI_2Jdk_Items.Items_on.Substring(1, 1));
+        Assert.True(Click(sell));
+        Assert.Equal(500, Game.Gold);
+        Assert.Equal(0, Game_Items.Items_zhupaoNeed);
+        NoErrors();
+    }
+
+    [Fact]
+    public void ASupplyAtFullDurabilityIsKeptAndACooldownGreysTheGroup()
+    {
+        PlayerPrefs.SetInt("Items_hp1", 2);
+        BuildBag();
+        Player.Hp = Player.Hp_max = 5000;
+        OpenBag();
+        Click(Slot(15));
+        Frames(1);
+        Click(use);
+        Assert.Equal("已达到耐久值上限，无法补给", Tip());
+        Assert.Equal(2, Game_Items.Items_hp1);
+
+        Player.Hp = 1000;
+        Click(Slot(15));
+        Frames(1);
+        Click(use);
+        Assert.Equal(3000, Player.Hp);
+        Assert.Equal(1, Game_Items.Items_hp1);
+        Frames(1);
+        Assert.False(use.GetComponent<UIButton>().isEnabled);
+        Assert.True(Click(Obj("Button_2jdk_close", typeof(UI_2Jdk_close))));
+        Click(closeButton);
+        Assert.True(Host.RunUntil(() => !UI_fire.HPup_on, 1000));
+        Assert.InRange(Time.time, 15f, 16f);
+        Click(openButton);
+        Frames(1);
+        Assert.True(use.GetComponent<UIButton>().isEnabled);
+        NoErrors();
+    }
+
+    [Fact]
+    public void StoryItemsCannotBeSold()
+    {
+        PlayerPrefs.SetInt("Items_Map", 1);
+        BuildBag();
+        OpenBag();
+        Click(Slot(33));
+        Frames(1);
+        Assert.False(Click(sell));
+        Assert.Equal(1, Game_Items.Items_Map);
+    }
+
+    [Fact]
+    public void TheCodeMachineRejectsAnyCodeAndStartsAnAd()
+    {
+        PlayerPrefs.SetInt("Items_Mima", 1);
+        BuildBag();
+        var enter = Obj("Button_enter", typeof(UIButton), typeof(UI_3Jdk_Mima_InputButton));
+        OpenBag();
+        Click(Slot(77));
+        Frames(1);
+        Click(use);
+        Assert.True(UI_3Jdk_Mima.on);
+        enter.GetComponent<UI_3Jdk_Mima_InputButton>().Input_Mima.value = "201314";
+        Frames(1);
+        Click(enter);
+        Assert.Equal("密码错误，还好像触发了什么", Tip());
+        Assert.True(UnityAdsExample.on);
+        Assert.Equal(0, Player_Zhupao.Zhupao2_Have);
+    }
+
+    Items_Hide_GetBox Box()
+    {
+        var box = Add<Items_Hide_GetBox>("Box");
+        box.This_Num = 12;
+        box.Items_Num = 4;
+        return box;
+    }
+
+    [Fact]
+    public void AHiddenBoxGivesItsItemOnceAndIsRemembered()
+    {
+        Add<Game>();
+        Hud();
+        var sniper = Obj("Button_Sniper", typeof(UIButton), typeof(UI_button_Sniper));
+        var box = Box();
+        Frames(1);
+        box.SendMessage("OnMouseDown");
+        Assert.Equal(0, Game_Items.Items_cpuNeed);
+        Assert.True(Click(sniper));
+        box.SendMessage("OnMouseDown");
+        Frames(1);
+        Assert.Equal(1, Game_Items.Items_cpuNeed);
+        Assert.Equal("获得 未知的电子回路 1个", Tip());
+        Assert.False(box);
+        Assert.Equal("1", PlayerPrefs.GetString("Save_Items_Hide_Num").Substring(12, 1));
+
+        Host.Reset();
+        Add<Game>();
+        box = Box();
+        Frames(1);
+        Assert.False(box);
+        NoErrors();
+    }
+
+    // Job 20: the kit is used from the bag in town, where the repair prices are worked out.
+    [Fact]
+    public void ARepairKitRestoresADamagedPartAndIsSpent()
+    {
+        PlayerPrefs.SetInt("Town_Save_Lado", 1);
+        PlayerPrefs.SetInt("Zhupao1_Naijiu", 40);
+        PlayerPrefs.SetInt("Items_repairkit", 1);
+        BuildBag();
+        Add<Player_Zhupao>();
+        var shop = Add<UI_2Jdk_TankRepair>();
+        shop.label_name = Many<UILabel>(5); shop.label_Naijiu = Many<UILabel>(5);
+        shop.label_Repair = Many<UILabel>(5); shop.icon = Many<UISprite>(5);
+        var kit = Add<UI_3Jdk_Repairkit>();
+        kit.label_name = Many<UILabel>(5); kit.label_Naijiu = Many<UILabel>(5);
+        kit.label_Repair = Many<UILabel>(5); kit.icon = Many<UISprite>(5);
+        var fix1 = Obj("Repair1", typeof(UIButton), typeof(UI_3Jdk_Repairkit_button));
+        fix1.GetComponent<UI_3Jdk_Repairkit_button>().Num = 1;
+        var fix2 = Obj("Repair2", typeof(UIButton), typeof(UI_3Jdk_Repairkit_button));
+        fix2.GetComponent<UI_3Jdk_Repairkit_button>().Num = 2;
+        OpenBag();
+        UI_fire.UI_Num = 1;
+        Click(Slot(14));
+        Frames(1);
+        Assert.True(Click(use));
+        Assert.True(UI_3Jdk_Repairkit.on);
+        Frames(2);
+        Assert.Equal("40/100", kit.label_Naijiu[0].text);
+        Assert.Equal("360（使用修理包）", kit.label_Repair[0].text);
+        Assert.False(Click(fix2));
+
+        Assert.True(Click(fix1));
+        Assert.Equal(100, Player_Zhupao.Zhupao1_Naijiu);
+        Assert.Equal(0, Game_Items.Items_repairkit);
+        Assert.False(UI_3Jdk_Repairkit.on);
+        Frames(3);
+        Assert.Equal(100, PlayerPrefs.GetInt("Zhupao1_Naijiu"));
+        Assert.Equal("无损坏", kit.label_Repair[0].text);
+        Assert.False(fix1.GetComponent<UIButton>().isEnabled);
+        NoErrors();
+    }
+}
+
+public class MenuCodeTests : MenuScene
+{
+    UIInput input;
+    GameObject enter;
+    UI_3Jdk_Tip tip;
+
+    void BuildCode()
+    {
+        Add<Game>();
+        Add<Game_Items>();
+        Add<Player_Zhupao>();
+        Hud();
+        tip = Add<UI_3Jdk_Tip>();
+        Add<UI_3Jdk_Mima>();
+        enter = Obj("Button_enter", typeof(UIButton), typeof(UI_3Jdk_Mima_InputButton));
+        input = enter.GetComponent<UI_3Jdk_Mima_InputButton>().Input_Mima;
+        Frames(2);
+        Click(openButton);
+    }
+
+    // Nothing in the scripts picks the slots 1-6; the test picks slot 1 (main gun).
+    [Fact]
+    public void TheRightCodeGrantsItsPartOnce()
+    {
+        BuildCode();
+        UI_3Jdk_Mima.M_Num = 1;
+        UI_3Jdk_Mima.on = true;
+        input.value = "201314";
+        Assert.True(Click(enter));
+        Assert.Equal(1, Player_Zhupao.Zhupao2_Have);
+        Assert.Equal(1, PlayerPrefs.GetInt("Zhupao2_Have"));
+        Assert.Equal("获得：" + Player_Zhupao.Zhupao2_Name, Tip());
+        Assert.Equal("", input.value);
+        Assert.False(UI_3Jdk_Mima.on);
+
+        input.value = "201314";
+        Click(enter);
+        Assert.Equal(1, Player_Zhupao.Zhupao2_Have);
+        NoErrors();
+    }
+
+    [Theory]
+    [InlineData("201315")]
+    [InlineData("")]
+    public void AWrongOrEmptyCodeShowsTheErrorTip(string code)
+    {
+        BuildCode();
+        UI_3Jdk_Mima.M_Num = 1;
+        UI_3Jdk_Mima.on = true;
+        input.value = code;
+        Click(enter);
+        Frames(1);
+        Assert.Equal(0, Player_Zhupao.Zhupao2_Have);
+        Assert.Equal("密码错误", tip.Panel_3Jdk_Tip_Label.text);
+        Assert.False(UI_3Jdk_Mima.on);
+    }
+}
+
+public class MenuTravelTests : MenuScene
+{
+    UI_2Jdk_Chuanzhen_button lado, beaubourg;
+
+    void BuildFax()
+    {
+        Add<Game>();
+        Add<Game_Items>();
+        Hud();
+        lado = Add<UI_2Jdk_Chuanzhen_button>("Row1");
+        lado.gameObject.AddComponent<UIButton>();
+        lado.Num = 1;
+        beaubourg = Add<UI_2Jdk_Chuanzhen_button>("Row2");
+        beaubourg.gameObject.AddComponent<UIButton>();
+        beaubourg.Num = 2;
+        var fax = PageButton(1);
+        Frames(1);
+        Click(openButton);
+        Click(fax);
+        Frames(1);
+    }
+
+    [Fact]
+    public void ASavedTownsRowMovesThePlayerThere()
+    {
+        PlayerPrefs.SetInt("Town_Save_Beaubourg", 1);
+        PlayerPrefs.SetInt("Items_chuanzhenNeed", 2);
+        BuildFax();
+        Assert.Equal("波布镇", beaubourg.label_name.text);
+        Assert.Equal("聚合电池 （2）", beaubourg.label_need.text);
+        Assert.True(Click(beaubourg));
+        Assert.Equal(7, Game.UI_Town_Num);
+        Assert.Equal(15, Game.OutDian_Num);
+        Assert.Equal(7, Game.Town_Num_tank);
+        Assert.Equal(15, Game.OutDian_Num_tank);
+        Assert.True(Game.InTown);
+        Assert.True(UI_fire.To_on);
+        Assert.False(UI_fire.UI_open);
+        Assert.False(UI_2Jdk.on);
+        Assert.Equal(1, Game_Items.Items_chuanzhenNeed);
+        NoErrors();
+    }
+
+    [Fact]
+    public void UnsavedTownsAreBlankAndNoTravelItemGreysTheRows()
+    {
+        PlayerPrefs.SetInt("Town_Save_Beaubourg", 1);
+        BuildFax();
+        Assert.Equal("", lado.label_name.text);
+        Assert.False(Click(lado));
+        Assert.Equal("波布镇", beaubourg.label_name.text);
+        Assert.Equal(0.4f, beaubourg.label_name.color.r, 3);
+        Assert.False(Click(beaubourg));
+        Assert.False(Game.InTown);
+    }
+}
+
+public class MenuHudTests : MenuScene
+{
+    [Fact]
+    public void HudShowsHpSpAndGoldAndTheMenuOpensAndCloses()
+    {
+        PlayerPrefs.SetInt("Gold", 1234);
+        PlayerPrefs.SetInt("Town_Save_Lado", 1);
+        PlayerPrefs.SetInt("Zhupao1_Naijiu", 80);
+        Add<Game>();
+        Add<Player_Zhupao>();
+        Hud();
+        var page = Add<UI_dk_tank>();
+        Game.Player_HP = 700; Game.Player_HP_max = 1000;
+        Game.Player_SP = 50; Game.Player_SP_max = 200;
+        Frames(2);
+        Assert.Equal("HP:700/1000  SP:50/200", hud.label_qili.text);
+        Assert.Equal(0.7f, hud.Bar_Player_HP.barSize, 3);
+        Assert.Equal("GOLD：1234", hud.Label_gold.text);
+        Assert.False(hud.Panel_UI_for_SetFalse[0].gameObject.activeSelf);
+
+        Assert.True(Click(openButton));
+        Frames(2);
+        Assert.True(hud.Panel_UI_for_SetFalse[0].gameObject.activeSelf);
+        Assert.True(Game.Stop);
+        Assert.Equal("165T型炮", page.label_Zhupao_Name.text);
+        Assert.Equal("80/100", page.label_Zhupao_Naijiu.text);
+        Assert.Equal(Player_Zhupao.Zhupao1_Bullet + "/" + Player_Zhupao.Zhupao1_BulletMax, page.label_Zhupao_Bullet.text);
+        Assert.Equal("1234", page.label_Gold.text);
+
+        Assert.True(Click(closeButton));
+        Frames(2);
+        Assert.False(hud.Panel_UI_for_SetFalse[0].gameObject.activeSelf);
+        Assert.False(Game.Stop);
+        NoErrors();
+    }
+
+    [Fact]
+    public void ATipShowsUntilClosed()
+    {
+        var tip = Add<UI_3Jdk_Tip>();
+        var close = Obj("Button_tip", typeof(UIButton), typeof(UI_3Jdk_close));
+        Frames(1);
+        Assert.False(tip.Panel_3Jdk_Tip.gameObject.activeSelf);
+        UI_3Jdk_Tip.Label_text = "修理完毕";
+        UI_3Jdk_Tip.on = true;
+        Frames(1);
+        Assert.True(tip.Panel_3Jdk_Tip.gameObject.activeSelf);
+        Assert.Equal("修理完毕", tip.Panel_3Jdk_Tip_Label.text);
+        Assert.True(Click(close));
+        Frames(1);
+        Assert.False(tip.Panel_3Jdk_Tip.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void ZoomButtonsStepTheCameraWithinItsRange()
+    {
+        var rig = Add<MainCamera>("Camera_rig");
+        var zoomOut = Obj("Button_out", typeof(UIButton), typeof(UI_MC_button));
+        zoomOut.GetComponent<UI_MC_button>().Num = 1;
+        var zoomIn = Obj("Button_in", typeof(UIButton), typeof(UI_MC_button));
+        Game.Player_V3 = new Vector3(3, 4, 0);
+        Frames(1);
+        Assert.Equal(10f, rig.MC_camera.orthographicSize);
+        Assert.Equal(new Vector3(3, 4, 0), rig.transform.position);
+        Click(zoomOut);
+        Frames(1);
+        Assert.Equal(12f, rig.MC_camera.orthographicSize);
+        for (int i = 0; i < 5; i++) { Click(zoomOut); Frames(1); }
+        Assert.Equal(16f, rig.MC_camera.orthographicSize);
+        Click(zoomIn);
+        Frames(1);
+        Assert.Equal(14f, rig.MC_camera.orthographicSize);
+    }
+}
