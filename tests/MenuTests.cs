@@ -458,3 +458,305 @@ public class MenuHudTests : MenuScene
         Assert.Equal(14f, rig.MC_camera.orthographicSize);
     }
 }
+
+public class MenuStoryTests : MenuScene
+{
+    UI_NpcSay say;
+    GameObject next, xuan1, xuan2, grid;
+    UI_2Jdk_TaskList list;
+
+    GameObject SayButton(int num)
+    {
+        var go = Obj("Button_say" + num, typeof(UIButton), typeof(UI_NpcSay));
+        go.GetComponent<UI_NpcSay>().Num = num;
+        return go;
+    }
+
+    void BuildStory()
+    {
+        Add<Game>();
+        Add<Game_Items>();
+        Add<Game_Task>();
+        Hud();
+        say = Add<UI_NpcSay>("UI_NpcSay");
+        next = SayButton(1); xuan1 = SayButton(2); xuan2 = SayButton(3);
+        say.Button_Next = next.GetComponent<UIButton>();
+        say.Button_Xuan1 = xuan1.GetComponent<UIButton>();
+        say.Button_Xuan2 = xuan2.GetComponent<UIButton>();
+        list = Add<UI_2Jdk_TaskList>("UI_2Jdk_TaskList");
+        grid = Obj("Grid", typeof(UIGrid));
+        list.Grid_Tag_obj = grid;
+        list.Grid_Tag_obj2 = grid.GetComponent<UIGrid>();
+        var entry = Prefab("TaskList_button", typeof(UIButton), typeof(UIToggle), typeof(UILabel), typeof(UI_2Jdk_TaskList_button));
+        entry.GetComponent<UI_2Jdk_TaskList_button>().all = entry;
+        entry.GetComponent<UI_2Jdk_TaskList_button>().label_name = entry.GetComponent<UILabel>();
+        list.TaskList_button_obj = entry;
+        list.button_label_obj = entry.GetComponent<UILabel>();
+    }
+
+    /// <summary>Taps the given dialogue button and lets the dialogue draw its line.</summary>
+    string Tap(GameObject button)
+    {
+        Assert.True(Click(button));
+        Frames(2);
+        return say.label_text.text;
+    }
+
+    UI_2Jdk_TaskList_button Entry(int id)
+    {
+        for (int i = 0; i < grid.transform.childCount; i++)
+        {
+            var e = grid.transform.GetChild(i).GetComponent<UI_2Jdk_TaskList_button>();
+            if (e != null && e.Num_ID == id) return e;
+        }
+        return null;
+    }
+
+    Apc_NpcSay Npc(int num, string save)
+    {
+        var npc = Add<Apc_NpcSay>("Apc_npc" + num);
+        npc.Apc_NpcSay_Num = num;
+        npc.minFeederTask_Num = 1;
+        npc.maxFeederTask_Num = 9999;
+        npc.FeederTask_Save = save;
+        npc.thisSay_Num = 9001;
+        return npc;
+    }
+
+    // Job 23: the girl's side task 8 is accepted, listed with its tip, and pays when the milk is brought.
+    [Fact]
+    public void ASideTaskStartsIsListedAndPaysItsReward()
+    {
+        PlayerPrefs.SetInt("FeederTask_00005_Save", 9999);
+        PlayerPrefs.SetInt("Items_CowMilk", 5);
+        BuildStory();
+        Add<FeederTask_00005>();
+        Add<FeederTask_00008>();
+        var girl = Npc(21, "FeederTask_00008_Save");
+        var tasks = PageButton(4);
+        var back = Obj("Button_2jdk_close", typeof(UIButton), typeof(UI_2Jdk_close));
+        Frames(1);
+        girl.SendMessage("OnMouseDown");
+        Frames(1);
+        Assert.Equal("小女孩：可以帮我去找些牛奶吗？", say.label_text.text);
+        Tap(next);
+        Assert.Equal("接受", say.label_xuan1.text);
+        Assert.Equal("小女孩：谢谢你哟", Tap(xuan1));
+        Assert.Equal(1, FeederTask_00008.FeederTask_00008_Save);
+        Tap(next);
+        Frames(2);
+        Assert.False(UI_NpcSay.NpcSay_on);
+        Assert.Equal("更多的牛奶", Entry(9).label_name.text);
+
+        Click(openButton);
+        Click(tasks);
+        Frames(1);
+        Assert.True(Click(Entry(9)));
+        Frames(2);
+        Assert.Equal("请你再多带些牛奶回来吧。\n\n" + Game_Items.Items_CowMilk_name + "： 5/5", list.label_tip.text);
+        Click(back);
+        Click(closeButton);
+        Frames(1);
+
+        girl.SendMessage("OnMouseDown");
+        Assert.Equal(0, Game_Items.Items_CowMilk);
+        Frames(1);
+        Assert.Equal("小女孩：谢谢大哥哥，这个送给你", say.label_text.text);
+        Assert.Equal(1, Game_Items.Items_Armoredbag3);
+        Assert.Equal(9999, PlayerPrefs.GetInt("FeederTask_00008_Save"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Hunter_GaE"));
+        Tap(next);
+        Frames(1);
+        Click(openButton);
+        Click(tasks);
+        Frames(2);
+        Assert.Null(Entry(9));
+        NoErrors();
+    }
+
+    [Fact]
+    public void TheMainTaskIsListedByNameAndAdvancesOnItsKills()
+    {
+        PlayerPrefs.SetInt("Task_Main_ID", 10);
+        PlayerPrefs.SetInt("TaskKill_tank_1", 2);
+        BuildStory();
+        var tasks = PageButton(4);
+        Frames(2);
+        Assert.Equal("希尔德胡德的重甲坦克", Game_Task.Task_Main_name);
+        Click(openButton);
+        Click(tasks);
+        Frames(2);
+        Assert.Equal("希尔德胡德的重甲坦克", Entry(1).label_name.text);
+        Game.TaskKill_tank_1++;
+        Frames(2);
+        Assert.Equal(11, Game_Task.Task_Main_ID);
+        Assert.Equal(11, PlayerPrefs.GetInt("Task_Main_ID"));
+        Assert.Equal("帮助卢卡修复卫星地图", Entry(1).label_name.text);
+        Assert.Equal(1, grid.transform.childCount);
+        NoErrors();
+    }
+
+    [Fact]
+    public void NinasVehicleAppearsFromMainTask33()
+    {
+        PlayerPrefs.SetInt("Task_Main_ID", 32);
+        BuildStory();
+        var open = Add<Map_Apc_Open>();
+        open.Num = 1;
+        open.FeederTask_Save = "FeederTask_00010_Save";
+        Frames(2);
+        Assert.False(open.Apc_obj.activeSelf);
+        Game_Task.Task_Main_ID = 33;
+        Frames(1);
+        Assert.True(open.Apc_obj.activeSelf);
+    }
+
+    // Job 24: a trigger opens its dialogue once; the lines run in turn and the choice decides the task.
+    [Fact]
+    public void ATriggerOpensItsDialogueOnceAndTheChoiceStartsATask()
+    {
+        BuildStory();
+        Add<FeederTask_00001>();
+        var player = Obj("Player", typeof(BoxCollider2D));
+        player.tag = "Player";
+        var trigger = Obj("Say_trigger", typeof(BoxCollider2D), typeof(NpcSay_on));
+        trigger.GetComponent<BoxCollider2D>().isTrigger = true;
+        trigger.GetComponent<NpcSay_on>().NpcSay_Num = 100001;
+        trigger.transform.position = new Vector3(5, 0, 0);
+        Frames(2);
+        Assert.False(UI_NpcSay.NpcSay_on);
+        player.transform.position = new Vector3(5, 0, 0);
+        Frames(2);
+        Assert.True(UI_NpcSay.NpcSay_on);
+        Assert.Equal("伊利亚：呜呜……", say.label_text.text);
+        Assert.Equal("（微风吹过……）", Tap(next));
+        Assert.Equal("伊利亚：咦！", Tap(next));
+        Tap(next); Tap(next); Tap(next);
+        Assert.False(next.activeSelf);
+        Assert.True(xuan1.activeSelf);
+        Assert.Equal("好吧", say.label_xuan1.text);
+        Assert.Equal("伊利亚：啊~太好了！", Tap(xuan1));
+        Assert.Equal(1, PlayerPrefs.GetInt("FeederTask_00001_Save"));
+        Tap(next);
+        Frames(1);
+        Assert.False(UI_NpcSay.NpcSay_on);
+        Assert.False(say.Panel_NpcSay.gameObject.activeSelf);
+        Assert.False(trigger);
+
+        player.transform.position = Vector3.zero;
+        Frames(2);
+        player.transform.position = new Vector3(5, 0, 0);
+        Frames(2);
+        Assert.False(UI_NpcSay.NpcSay_on);
+        NoErrors();
+    }
+
+    [Fact]
+    public void RefusingLeavesTheTaskUnstarted()
+    {
+        BuildStory();
+        Add<FeederTask_00001>();
+        Frames(1);
+        UI_NpcSay.NpcSay_on = true;
+        UI_NpcSay.NpcSay_Num = 100001;
+        Frames(1);
+        for (int i = 0; i < 5; i++) Tap(next);
+        Assert.Equal("伊利亚：你怎么这样……", Tap(xuan2));
+        Tap(next);
+        Frames(2);
+        Assert.False(UI_NpcSay.NpcSay_on);
+        Assert.Equal(0, FeederTask_00001.FeederTask_00001_Save);
+        Assert.Equal(0, PlayerPrefs.GetInt("FeederTask_00001_Save"));
+    }
+
+    [Fact]
+    public void ATaskTriggerWaitsForItsMainTask()
+    {
+        BuildStory();
+        var player = Obj("Player", typeof(BoxCollider2D));
+        player.tag = "Player";
+        var trigger = Obj("Say_trigger", typeof(BoxCollider2D), typeof(NpcSay_on));
+        trigger.GetComponent<BoxCollider2D>().isTrigger = true;
+        trigger.GetComponent<NpcSay_on>().NpcSay_Num = 10004;
+        trigger.GetComponent<NpcSay_on>().Task_ID = 1;
+        Frames(3);
+        Assert.False(UI_NpcSay.NpcSay_on);
+        Assert.True(trigger);
+    }
+
+    [Fact]
+    public void TheHuntressTakesAKitToAdvanceHerTask()
+    {
+        PlayerPrefs.SetInt("Task_Main_ID", 18);
+        PlayerPrefs.SetInt("FeederTask_00001_Save", 1);
+        BuildStory();
+        Add<FeederTask_00001>();
+        var ilya = Npc(2, "FeederTask_00001_Save");
+        Frames(1);
+        ilya.SendMessage("OnMouseDown");
+        Assert.Equal(9001, UI_NpcSay.NpcSay_Num);
+        Assert.Equal(1, FeederTask_00001.FeederTask_00001_Save);
+        UI_NpcSay.NpcSay_on = false;
+        Frames(2);
+
+        Game_Items.Items_repairkit = 1;
+        UI_fire.UI_open = true;
+        ilya.SendMessage("OnMouseDown");
+        Assert.False(UI_NpcSay.NpcSay_on);
+        UI_fire.UI_open = false;
+        ilya.SendMessage("OnMouseDown");
+        Assert.Equal(100002, UI_NpcSay.NpcSay_Num);
+        Assert.Equal(0, Game_Items.Items_repairkit);
+        Assert.Equal(2, FeederTask_00001.FeederTask_00001_Save);
+        NoErrors();
+    }
+}
+
+public class MenuHunterTests : MenuScene
+{
+    UI_2Jdk_Human page;
+
+    void BuildHunter(int lv, int gae)
+    {
+        PlayerPrefs.SetInt("Hunter_Lv", lv);
+        PlayerPrefs.SetInt("Hunter_exp", 100);
+        PlayerPrefs.SetInt("Hunter_KillNum", 300);
+        PlayerPrefs.SetInt("Hunter_GaE", gae);
+        PlayerPrefs.SetInt("Kill_Boss_All", 2);
+        PlayerPrefs.SetInt("GameOver_save", 1);
+        Add<Game>();
+        Hud();
+        Obj("Player_1", typeof(Rigidbody2D), typeof(Player_1));
+        Add<Game_Hunter>();
+        page = Add<UI_2Jdk_Human>();
+        var status = PageButton(6);
+        Frames(2);
+        Click(openButton);
+        Click(status);
+        Frames(3);
+    }
+
+    // Job 25: 300 kills + 2 bosses against 1 game over and level 4 rate 500/1000 = 0.5.
+    [Fact]
+    public void StatusPageShowsTheHunterAndTheComputedRank()
+    {
+        BuildHunter(4, 0);
+        Assert.Equal("出色的荒野猎人", page.Label_Hunter_name.text);
+        Assert.Equal("Lv.4", page.Label_Hunter_lv.text);
+        Assert.Equal("100/39750", page.Label_Hunter_exp.text);
+        Assert.Equal("300", page.Label_Hunter_kill.text);
+        Assert.Equal("水平偏低", page.Label_Hunter_power.text);
+        Assert.Equal(101, Player_1.Title_ID);
+        NoErrors();
+    }
+
+    [Fact]
+    public void TopLevelAndGoodDeedsChangeTheNameAndTitle()
+    {
+        BuildHunter(10, 100);
+        Assert.Equal("-/-", page.Label_Hunter_exp.text);
+        Assert.Equal("荣耀的骑士", page.Label_Hunter_name.text);
+        Assert.Equal(207, Player_1.Title_ID);
+        Assert.Equal(new Vector3(200, 0, 0), page.Tip_GaE.transform.localPosition);
+    }
+}
