@@ -1,5 +1,6 @@
 // Stand-in for the Unity Ads service (UnityEngine.Advertisements): there is no ad network here, so an ad
-// is always ready and Show reports it finished through the caller's resultCallback.
+// is always ready; Show plays it for a frame and then, as the service does after the ad closes, reports
+// it finished through the caller's resultCallback.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -18,6 +19,17 @@ namespace UnityEngine.Advertisements
         public static void Show(string placementId, ShowOptions options)
         {
             shown++;
+            new GameObject("[ad] " + placementId).AddComponent<AdPlaying>().options = options;
+        }
+    }
+
+    /// <summary>The ad on screen: it ends on the next frame and reports its result.</summary>
+    internal class AdPlaying : MonoBehaviour
+    {
+        internal ShowOptions options;
+        void Update()
+        {
+            Destroy(gameObject);
             if (options != null && options.resultCallback != null) options.resultCallback(ShowResult.Finished);
         }
     }
