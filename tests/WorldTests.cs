@@ -130,4 +130,182 @@ public class WorldTests : SceneTest
         Assert.False(Click(betButtons[2]));                                // already chosen
         NoErrors();
     }
+    // ---------------------------------------------------------------- 28 reward video
+
+    UI_button_ads adsPanel, watch;
+
+    void BuildAds()
+    {
+        Add<Game>();
+        Add<Game_Items>();
+        Add<UI_2Jdk_Items>().Items_button_obj = Prefab("Items_button", typeof(UIButton), typeof(UI_2Jdk_Items_button));
+        Add<UnityAdsExample>();
+        Add<TGSDK_obj>();
+        adsPanel = Button<UI_button_ads>("Panel_ads", b => b.Num = 0);
+        watch = Button<UI_button_ads>("Button_watch", b => b.Num = 1);
+        Frames(2);
+        UI_fire.UI_open = true;
+        UI_button_ads.on = true;                 // the prompt, as entering a town raises it
+        Frames(1);
+    }
+
+    [Fact]
+    public void RewardVideo_WatchShowsTheAdPaysOnceAndUnpauses()
+    {
+        BuildAds();
+        int shown = Advertisement.shown;
+        Assert.True(Click(watch));
+        Frames(1);
+        Assert.Equal(shown + 1, Advertisement.shown);
+        Assert.True(Game.Stop);                                  // paused while the ad plays
+        Assert.False(watch.GetComponent<UIButton>().isEnabled);
+        Frames(3);
+        Assert.Equal(1, Game_Items.Ad_videoScore);
+        Assert.Equal(1, PlayerPrefs.GetInt("GetReWard_temp"));
+        Assert.True(UI_3Jdk_Tip.on);
+        Assert.StartsWith("获得 ", UI_3Jdk_Tip.Label_text);
+        Assert.False(Game.Stop);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.False(UI_button_ads.on);
+        Assert.True(watch.GetComponent<UIButton>().isEnabled);
+        Frames(50);
+        Assert.Equal(1, Game_Items.Ad_videoScore);               // paid once
+
+        Assert.True(Click(watch));                               // a second ad plays too
+        Frames(4);
+        Assert.Equal(2, Game_Items.Ad_videoScore);
+        NoErrors();
+    }
+
+    [Fact]
+    public void RewardVideo_BusyProviderBlocksWatchAndTheSixthAdGivesTheCrate()
+    {
+        PlayerPrefs.SetInt("GetReWard_temp", 5);
+        BuildAds();
+        Assert.Contains("下次将获得零件箱奖励", adsPanel.label_tip2.text);
+        TGSDK_obj.on = true;
+        Frames(1);
+        Assert.False(Click(watch));
+        Game.Game_OpenADS();
+        Frames(2);
+        Assert.False(UnityAdsExample.on);
+        TGSDK_obj.on = false;
+        Frames(1);
+        Assert.True(Click(watch));
+        Frames(4);
+        Assert.Equal(1, Game_Items.Items_SparePartsKit);
+        Assert.Equal(0, Game_Items.GetReWard_temp);
+        Assert.Contains(Game_Items.Items_SparePartsKit_name, UI_3Jdk_Tip.Label_text);
+        NoErrors();
+    }
+
+    // ---------------------------------------------------------------- 29 purchase screen
+
+    [Theory]
+    [InlineData(1, 100000, 0, 10)]
+    [InlineData(4, 0, 100, 10)]
+    [InlineData(7, 0, 0, 110)]
+    public void Purchase_ButtonsLockWhileBuyingAndAGrantedResultPaysOnce(int id, int gold, int coins, int goods)
+    {
+        Add<Game>();
+        Add<Game_Items>();
+        var store = Add<AppStore_obj>();
+        Frames(2);
+        UI_fire.UI_open = true;
+        AppStore_obj.iOS_Buy_on = true;
+        AppStore.buying = true;
+        Frames(100);
+        Assert.True(store.Panel_iOS_Buy.gameObject.activeSelf);
+        Assert.False(Click(store.button_Buy3));
+        Assert.Equal(0, Game.Gold);                               // the billing stand-in never pays
+        Assert.Equal(0, Game_Items.Items_GameCoin);
+        Assert.Equal(10, Game_Items.Items_Goods);
+
+        AppStore.buying = false;                                  // a result as the billing service would report it
+        AppStore.BuyID = id;
+        AppStore.BuySuccess = true;
+        Frames(20);
+        Assert.Equal(gold, Game.Gold);
+        Assert.Equal(coins, Game_Items.Items_GameCoin);
+        Assert.Equal(goods, Game_Items.Items_Goods);
+        Assert.True(UI_3Jdk_Tip.on);
+        Assert.False(AppStore.BuySuccess);
+        Assert.True(Click(store.button_Buy3));
+        NoErrors();
+    }
+
+    [Fact]
+    public void Purchase_FailuresShowTheirTipAndAnUnknownIdGrantsNothing()
+    {
+        Add<Game>();
+        Add<Game_Items>();
+        Add<AppStore_obj>();
+        Frames(2);
+        AppStore.CheckNet_on = true;
+        Frames(1);
+        Assert.Equal("购买失败,网络异常", UI_3Jdk_Tip.Label_text);
+        AppStore.GoOnFail_on = true;
+        Frames(1);
+        Assert.Equal("购买失败,请重试", UI_3Jdk_Tip.Label_text);
+        AppStore.BuyID = 9;
+        AppStore.BuySuccess = true;
+        Frames(2);
+        Assert.False(AppStore.BuySuccess);
+        Assert.Equal(0, Game.Gold);
+        Assert.Equal(10, Game_Items.Items_Goods);
+        NoErrors();
+    }
+
+    // ---------------------------------------------------------------- 30 death and revival
+
+    GameObject tomb;
+
+    Player BuildPlaying()
+    {
+        Add<Game>();
+        Hud();
+        var player = Obj("Player", typeof(Rigidbody2D), typeof(AudioSource), typeof(Player)).GetComponent<Player>();
+        tomb = new GameObject("Tombstone_FeederTask_00006");
+        Add<SpecificObject_all>().Tombstone_FeederTask_00006 = tomb;
+        return player;
+    }
+
+    [Fact]
+    public void Death_SavesItAndTheRevivalSceneLoadsPlayingAgain()
+    {
+        PlayerPrefs.SetInt("Town_Save_Lado", 1);                  // a game under way
+        Game.UI_Town_Num = 3;                                     // the map the tank is on
+        FeederTask_00006.FeederTask_00006_Save = 9999;            // the hunter was buried here earlier
+        PlayerPrefs.SetInt("Tombstone_FeederTask_00006_MapID", 3);
+        PlayerPrefs.SetFloat("Tombstone_FeederTask_00006_X", 5);
+        PlayerPrefs.SetFloat("Tombstone_FeederTask_00006_Y", 6);
+        UI_Relift relift = null;
+        Host.SceneBuilder = name =>
+        {
+            if (name == "relift") { relift = Add<UI_Relift>(); Add<UI_loading>().Name = "relift"; }
+            if (name == "playing") BuildPlaying();
+        };
+        BuildPlaying();
+        Frames(3);
+        Player.Hp = 0;                                            // a fatal hit
+        Frames(2);
+        Assert.True(Player.Dead);
+        Assert.True(Game.Dead);
+        Assert.Equal(1, PlayerPrefs.GetInt("Dead_save"));
+        Assert.Equal(1, PlayerPrefs.GetInt("GameOver_save"));
+        Assert.Equal(0.3f, Time.timeScale, 3);                    // bullet time at the death
+        Assert.True(tomb.activeSelf);
+        Assert.Equal(new Vector3(5, 6, 0), tomb.transform.position);
+
+        Assert.True(Host.RunUntil(() => Host.SceneName == "relift", 1200));
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(Host.RunUntil(() => Host.SceneName == "playing", 3000));
+        Assert.True(PlayerPrefs.GetInt("HitMax") >= 1);           // shocks were given
+        Frames(2);
+        Assert.False(Player.Dead);
+        Assert.Equal(0, Player.Sp);                               // armour is lost
+        Assert.Equal(0, PlayerPrefs.GetInt("Dead_save"));
+        Assert.True(tomb.activeSelf);
+        NoErrors();
+    }
 }
