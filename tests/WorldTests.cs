@@ -308,4 +308,248 @@ public class WorldTests : SceneTest
         Assert.True(tomb.activeSelf);
         NoErrors();
     }
+    // ---------------------------------------------------------------- 31 lifts and doors
+
+    [Fact]
+    public void Lift_FloorButtonRunsTheLiftAndExitTakesThePlayerThere()
+    {
+        Add<Game>();
+        var panel = Button<UI_Scene_Lift>("Lift", b => b.Num = 0);
+        var f1 = Button<UI_Scene_Lift>("F1", b => b.Num = 1);
+        var f3 = Button<UI_Scene_Lift>("F3", b => b.Num = 3);
+        var exit = Button<UI_Scene_Lift>("Exit", b => b.Num = 100);
+        var lift = Obj("Map_NewGrey_Lift", typeof(AudioSource), typeof(Map_NewGrey_Lift)).GetComponent<Map_NewGrey_Lift>();
+        Frames(1);
+        Game.UI_Town_Num = 30;                   // the player stands in the lift of map 30 (the map sets these)
+        Game.InLift_on = true;
+        Frames(1);
+        Assert.True(panel.UI_inlift.gameObject.activeSelf);
+        Assert.False(f1.GetComponent<UIButton>().isEnabled);      // the floor it is on
+        Assert.Equal("-2F", f3.label_text.text);
+        Assert.True(Click(f3));
+        Frames(1);
+        Assert.Equal("NewGrey_lift_lightbian_on", lift.lightbian1.state);
+        Assert.False(lift.GetComponent<AudioSource>().mute);
+        Assert.False(Click(exit));
+        Assert.False(Click(f1));
+        Frames(150);
+        Assert.False(UI_Scene_Lift.Running);
+        Assert.Equal("NewGrey_lift_lightbian_off", lift.lightbian1.state);
+        Assert.False(f3.GetComponent<UIButton>().isEnabled);
+        Assert.True(f1.GetComponent<UIButton>().isEnabled);
+        Assert.True(Click(exit));
+        Assert.Equal(32, Game.UI_Town_Num);
+        Assert.Equal(72, Game.OutDian_Num);
+        Assert.Equal(32, Game.Town_Num_tank);
+        Assert.True(Game.InTown);
+        Assert.True(UI_fire.To_on);
+        Frames(1);
+        Assert.False(panel.UI_inlift.gameObject.activeSelf);
+        NoErrors();
+    }
+
+    Scene_door Door(int need)
+    {
+        var door = At("door", 0, 0, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Scene_door)).GetComponent<Scene_door>();
+        door.GetComponent<BoxCollider2D>().isTrigger = true;
+        door.GetComponent<BoxCollider2D>().size = new Vector2(2, 2);
+        door.door_obj = At("door_body", 0, 3, typeof(BoxCollider2D)).GetComponent<BoxCollider2D>();
+        door.Need_Num = need;
+        return door;
+    }
+
+    [Fact]
+    public void Door_OpensForThePlayerAndShutsTwoSecondsAfterItLeaves()
+    {
+        var door = Door(0);
+        var player = PlayerBody(10, 0);
+        Frames(2);
+        Assert.False(door.door_obj.isTrigger);
+        player.transform.position = Vector3.zero;
+        Frames(2);
+        Assert.True(door.door_obj.isTrigger);
+        Assert.Equal(0f, door.GetComponent<SpriteRenderer>().color.a);
+        Assert.True(UI_fire.Say_opendoor_on);
+        Frames(200);
+        Assert.True(door.door_obj.isTrigger);                     // held open while it stays
+        player.transform.position = new Vector3(10, 0, 0);
+        Frames(90);
+        Assert.True(door.door_obj.isTrigger);
+        Frames(30);
+        Assert.False(door.door_obj.isTrigger);
+        Assert.Equal(1f, door.GetComponent<SpriteRenderer>().color.a);
+        Assert.True(UI_fire.Say_closedoor_on);
+        NoErrors();
+    }
+
+    [Fact]
+    public void Door_LockedRailingNoExitRoofAndTelescopicFollowThePlayer()
+    {
+        var locked = Door(1);
+        var ally = At("Apc", 0, 0, typeof(CircleCollider2D));
+        ally.tag = "Apc";
+        Frames(2);
+        Assert.False(locked.door_obj.isTrigger);
+        Assert.False(UI_3Jdk_Tip.on);                             // an ally gets no tip
+        ally.transform.position = new Vector3(50, 0, 0);
+        Frames(150);
+        var noExit = At("exit", 20, 0, typeof(BoxCollider2D), typeof(Scene_door_close));
+        noExit.GetComponent<BoxCollider2D>().isTrigger = true;
+        var player = PlayerBody(0, 0);
+        Frames(2);
+        Assert.False(locked.door_obj.isTrigger);
+        Assert.Equal("门锁住了", UI_3Jdk_Tip.Label_text);
+        player.transform.position = new Vector3(20, 0, 0);
+        Frames(2);
+        Assert.Equal("无法脱离", UI_3Jdk_Tip.Label_text);
+
+        var rail = Obj("langan", typeof(BoxCollider2D), typeof(Scene_langan));
+        Game.User_Num = 1;
+        Frames(1);
+        Assert.True(rail.GetComponent<BoxCollider2D>().isTrigger);   // on foot it can be passed
+        Game.User_Num = 0;
+        Frames(1);
+        Assert.False(rail.GetComponent<BoxCollider2D>().isTrigger);
+
+        var roof = At("top", 40, 0, typeof(BoxCollider2D), typeof(Scene_Top)).GetComponent<Scene_Top>();
+        roof.GetComponent<BoxCollider2D>().isTrigger = true;
+        roof.obj = new[] { Obj("tile1", typeof(SpriteRenderer)), Obj("tile2", typeof(SpriteRenderer)) };
+        Frames(2);
+        player.transform.position = new Vector3(40, 0, 0);
+        Frames(60);
+        Assert.Equal(0f, roof.obj[1].GetComponent<SpriteRenderer>().color.a);
+        player.transform.position = new Vector3(60, 0, 0);
+        Frames(60);
+        Assert.Equal(1f, roof.obj[0].GetComponent<SpriteRenderer>().color.a);
+
+        var tele = Add<Scene_Telescopic>();
+        tele.Telescopic_Obj.transform.SetParent(tele.transform);
+        tele.Telescopic_Obj.transform.localEulerAngles = new Vector3(0, 0, 90);
+        tele.Telescopic_max = 2; tele.on_Speed = tele.off_Speed = 4; tele.on_WaitTimer = 1; tele.Timer_on = 2;
+        tele.HitBox_obj.SetActive(false);
+        Game.Player_V3 = new Vector3(1, 0, 0);
+        Assert.True(Host.RunUntil(() => tele.HitBox_obj.activeSelf, 100));
+        Assert.True(Host.RunUntil(() => tele.Telescopic_Obj.transform.localPosition.y >= 2, 50));
+        Assert.True(Host.RunUntil(() => !tele.HitBox_obj.activeSelf, 60));
+        Assert.True(Host.RunUntil(() => tele.Telescopic_Obj.transform.localPosition.y <= 0, 30));
+        NoErrors();
+    }
+
+    // ---------------------------------------------------------------- 32 dungeon traps
+
+    static int Tagged(string tag) { return GameObject.FindGameObjectsWithTag(tag).Length; }
+
+    static GameObject TaggedPrefab(string tag, params Type[] parts)
+    {
+        var p = Prefab(tag, parts);
+        p.tag = tag;
+        return p;
+    }
+
+    [Fact]
+    public void Tunnel_WarnsItsLanesThenFiresAllButTheSafeOne()
+    {
+        Game.OutDian_Num = 39;
+        var tunnel = Add<Map_MonsterTunnel>();
+        tunnel.Bullet_obj = TaggedPrefab("TunnelBullet", typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(Map_MonsterTunnel_Bullet));
+        var lanes = new[] { tunnel.Hitdian_UpToDown_1, tunnel.Hitdian_UpToDown_2, tunnel.Hitdian_UpToDown_3 };
+        var tips = new Map_MonsterTunnel_RedTip[4];
+        for (int i = 1; i <= 3; i++)
+        {
+            lanes[i - 1].transform.position = new Vector3(i * 10, 0, 0);
+            lanes[i - 1].transform.localEulerAngles = new Vector3(0, 0, 180);
+            int n = i;
+            tips[i] = Add<Map_MonsterTunnel_RedTip>();
+            tips[i].Num = n;
+        }
+        Assert.False(Host.RunUntil(() => Map_MonsterTunnel.red_on, 390));      // the first warning waits 8 s
+        Assert.True(Host.RunUntil(() => Map_MonsterTunnel.red_on, 20));
+        Frames(1);
+        int safe = Map_MonsterTunnel.red_temp;
+        for (int i = 1; i <= 3; i++)
+            Assert.Equal(i == safe ? "MonsterTunnel_redtip_off" : "MonsterTunnel_redtip_off_to_on", tips[i].an_RedTip.state);
+        Assert.Equal(0, Tagged("TunnelBullet"));                    // a second of warning first
+        Frames(75);
+        var shots = GameObject.FindGameObjectsWithTag("TunnelBullet");
+        Assert.NotEmpty(shots);
+        foreach (var b in shots)
+        {
+            Assert.NotEqual(safe * 10f, b.transform.position.x);
+            Assert.True(b.transform.position.y <= 0);
+        }
+        Assert.Contains(shots, b => b.transform.position.y < -5);  // flying down their lanes
+        Assert.True(Host.RunUntil(() => !Map_MonsterTunnel.red_on, 300));
+        Assert.Equal("MonsterTunnel_redtip_off", tips[1].an_RedTip.state);
+        Assert.True(Host.RunUntil(() => Tagged("TunnelBullet") == 0, 200));
+        NoErrors();
+    }
+
+    Map_MonsterTunnel2_door Tunnel2Part(int obj, float x, float y)
+    {
+        var part = At("part" + obj, x, y, typeof(BoxCollider2D), typeof(Map_MonsterTunnel2_door)).GetComponent<Map_MonsterTunnel2_door>();
+        part.GetComponent<BoxCollider2D>().isTrigger = true;
+        part.ID_Num = 1; part.Obj_Num = obj; part.Colse_Num = 2;
+        return part;
+    }
+
+    [Fact]
+    public void Tunnel2_AWrongTileShutsTheDoorsAndTurretsFireUntilTheSetOpens()
+    {
+        Game.OutDian_Num = 58;
+        Add<Map_MonsterTunnel2>();
+        var tiles = new[] { Tunnel2Part(1, 0, 0), Tunnel2Part(2, 3, 0), Tunnel2Part(3, 6, 0) };
+        var doors = new[] { Tunnel2Part(5, 20, 0), Tunnel2Part(6, 22, 0), Tunnel2Part(7, 24, 0), Tunnel2Part(8, 26, 0) };
+        var turret = Add<Map_MonsterTunnel2_paotai>();
+        turret.Bullet_obj = TaggedPrefab("TurretShot");
+        var player = PlayerBody(-20, 0);
+        Frames(2);
+        Assert.Equal(-57f, turret.transform.position.x, 0);
+        Assert.Equal(new[] { 7f, -7f, 2.52f, -2.52f }, Array.ConvertAll(doors, d => d.transform.position.y));
+        Assert.Equal(0, Tagged("TurretShot"));
+
+        player.transform.position = Vector3.zero;               // onto the wrong tile
+        Frames(30);
+        Assert.True(Map_MonsterTunnel2.ID_1_on);
+        Assert.True(UI_fire.Say_error_on);
+        Assert.Equal("MonsterTunnel2_land_red", tiles[2].door_an.state);
+        Assert.Equal(new[] { 2.52f, -2.52f, 2.52f, -2.52f }, Array.ConvertAll(doors, d => d.transform.position.y));
+        Assert.True(Tagged("TurretShot") > 0);
+        Assert.Equal("fire", turret.fire_an.state);
+
+        Assert.True(Host.RunUntil(() => Map_MonsterTunnel2.ID_1_out, 500));     // the set opens after 10 s
+        int shots = Tagged("TurretShot");
+        Frames(100);
+        Assert.Equal(shots, Tagged("TurretShot"));
+        Assert.Equal("MonsterTunnel2_land_green", tiles[0].door_an.state);
+        Assert.Equal(new[] { 7f, -7f, 7f, -7f }, Array.ConvertAll(doors, d => d.transform.position.y));
+        NoErrors();
+    }
+
+    [Fact]
+    public void Tunnel2_TheRightTileOpensAtOnceFromEitherSide()
+    {
+        Game.OutDian_Num = 57;
+        Map_MonsterTunnel3.Open = true;
+        Map_MonsterTunnel3.Answer = "x";
+        Add<Map_MonsterTunnel3>();
+        Add<Map_MonsterTunnel2>();
+        var tiles = new[] { Tunnel2Part(1, 0, 0), Tunnel2Part(2, 3, 0) };
+        var doors = new[] { Tunnel2Part(5, 20, 0), Tunnel2Part(7, 24, 0) };
+        var turret = Add<Map_MonsterTunnel2_paotai>();
+        var player = PlayerBody(-20, 0);
+        Frames(2);
+        Assert.False(Map_MonsterTunnel3.Open);                  // a fresh scene resets its statics
+        Assert.Equal("", Map_MonsterTunnel3.Answer);
+        Assert.Equal(57f, turret.transform.position.x, 0);
+        Assert.Equal(new[] { 2.52f, 7f }, Array.ConvertAll(doors, d => d.transform.position.y));
+        player.transform.position = new Vector3(3, 0, 0);
+        Frames(2);
+        player.transform.position = Vector3.zero;              // a later step on a wrong tile counts no more
+        Frames(100);
+        Assert.True(Map_MonsterTunnel2.ID_1_out);
+        Assert.False(Map_MonsterTunnel2.ID_1_on);
+        Assert.Equal("MonsterTunnel2_land_green", tiles[0].door_an.state);
+        Assert.Equal(new[] { 7f, 7f }, Array.ConvertAll(doors, d => d.transform.position.y));
+        NoErrors();
+    }
 }
