@@ -45,6 +45,7 @@ public class ShakeCamera : MonoBehaviour {
         // progress, because it is reset here.
         if (Zhendong == false)
         {
+            transform.localPosition -= deltaPos;
             deltaPos = Vector3.zero;
             Heidi_off = false;
             Power_heidi.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 0f);

@@ -552,4 +552,236 @@ public class WorldTests : SceneTest
         Assert.Equal(new[] { 7f, 7f }, Array.ConvertAll(doors, d => d.transform.position.y));
         NoErrors();
     }
+    // ---------------------------------------------------------------- 33 world motion and effects
+
+    static Vector3 Pos(Component c) { return c.transform.position; }
+
+    [Theory]
+    [InlineData("cloud_move")] [InlineData("sea_shadow_move")] [InlineData("ufo_move")] [InlineData("Scene_Seaside")]
+    [InlineData("Map_MeteoriteCrater")] [InlineData("Map_tanzhaodeng")] [InlineData("ShakeCamera")] [InlineData("RotAte")]
+    [InlineData("RotZero")] [InlineData("V3_Rot_toTag")] [InlineData("DestroyAdd")] [InlineData("DestroyAdd2")]
+    [InlineData("DestroyTimer")] [InlineData("DestroyByInTown")] [InlineData("Effect_Chongji")] [InlineData("BeHit_Num_move")]
+    [InlineData("BeHit_FYtip")] [InlineData("Map_MonsterTunnel_Hit")]
+    public void Motion_EachScriptMovesTurnsFadesOrRemovesItsObject(string script)
+    {
+        switch (script)
+        {
+            case "cloud_move":
+            {
+                var c = Add<cloud_move>();
+                c.Direction_Num = 2; c.X_min = -5; c.X_max = 5; c.Speed = 10;
+                Assert.True(Host.RunUntil(() => Pos(c).x < 0, 30));
+                Assert.Equal(-5f, Pos(c).x, 3);                   // reached X_max and wrapped
+                break;
+            }
+            case "sea_shadow_move":
+            {
+                var far = Add<sea_shadow_move>();
+                far.transform.position = new Vector3(100, 0, 0);
+                var near = Add<sea_shadow_move>();
+                near.X_min = near.Y_min = 10; near.X_max = near.Y_max = 11; near.Speed = 2;
+                Frames(150);
+                Assert.Equal(new Vector3(100, 0, 0), Pos(far));   // out of the player's sight it rests
+                Assert.True(Vector3.Distance(Pos(near), new Vector3(10, 10, 0)) < 14.1f - 3);
+                break;
+            }
+            case "ufo_move":
+            {
+                var u = Add<ufo_move>();
+                u.X_min = u.Y_min = 10; u.X_max = u.Y_max = 11; u.Speed = 3; u.FlySpeed = 6;
+                u.Obj.transform.position = new Vector3(0, 0, 7);
+                Frames(100);
+                Assert.True(Vector3.Distance(Pos(u), new Vector3(10, 10, 0)) < 14.1f - 3);
+                Assert.Equal(new Vector3(Pos(u).x, Pos(u).y, 7), u.Obj.transform.position);
+                Game.Boss_Ufo_Timer = 100;                        // the UFO boss was shot down
+                Frames(1);
+                Assert.True(u == null);
+                break;
+            }
+            case "Scene_Seaside":
+            {
+                Game.OutDian_Num = 110;
+                var calm = Add<Scene_Seaside>();
+                var stormy = Add<Scene_Seaside>();
+                stormy.Num = 1;
+                Frames(1);
+                Assert.True(calm == null);
+                Assert.False(stormy == null);
+                break;
+            }
+            case "Map_MeteoriteCrater":
+            {
+                var m = Add<Map_MeteoriteCrater>();
+                Game.InNight_on = true;
+                Frames(2);
+                Assert.Equal("MeteoriteCrater_on", m.MeteoriteCrater_red.state);
+                Game.InNight_on = false;
+                Frames(52);
+                Assert.Equal("MeteoriteCrater_off", m.MeteoriteCrater_red.state);
+                break;
+            }
+            case "Map_tanzhaodeng":
+            {
+                var t = Add<Map_tanzhaodeng>();
+                Game.Player_V3 = new Vector3(-10, 0, 0);          // on its left: its up turns toward 90
+                Frames(100);
+                Assert.Equal(2f, t.Rot_obj.transform.eulerAngles.z, 2);
+                break;
+            }
+            case "ShakeCamera":
+            {
+                var cam = Add<ShakeCamera>();
+                cam.Power_heidi.AddComponent<SpriteRenderer>();
+                cam.transform.localPosition = new Vector3(1, 2, -10);
+                UI_fire.ZhenDong_Open = 1;
+                int buzz = Handheld.vibrations;
+                Frames(1);
+                ShakeCamera.Zhendong = true;
+                Frames(1);
+                Assert.NotEqual(new Vector3(1, 2, -10), cam.transform.localPosition);
+                Assert.Equal(0.5f, cam.Power_heidi.GetComponent<SpriteRenderer>().color.a);
+                Assert.Equal(buzz + 1, Handheld.vibrations);
+                Frames(60);
+                Assert.False(ShakeCamera.Zhendong);
+                Assert.Equal(new Vector3(1, 2, -10), cam.transform.localPosition);   // back at rest
+                Assert.Equal(0f, cam.Power_heidi.GetComponent<SpriteRenderer>().color.a);
+                break;
+            }
+            case "RotAte":
+            {
+                var r = Add<RotAte>();
+                r.Speed = 90;
+                Frames(50);
+                Assert.Equal(90f, r.transform.eulerAngles.z, 2);
+                break;
+            }
+            case "RotZero":
+            {
+                var parent = new GameObject("parent");
+                parent.transform.localEulerAngles = new Vector3(0, 0, 45);
+                var r = Add<RotZero>();
+                r.transform.SetParent(parent.transform);
+                Frames(1);
+                Assert.True(r.transform.rotation == Quaternion.identity);
+                break;
+            }
+            case "V3_Rot_toTag":
+            {
+                var follow = Add<V3_Rot_toTag>();
+                var turnOnly = Add<V3_Rot_toTag>();
+                turnOnly.Num = 1;
+                turnOnly.Tag = follow.Tag;
+                follow.Tag.transform.position = new Vector3(3, 4, 0);
+                follow.Tag.transform.localEulerAngles = new Vector3(0, 0, 30);
+                Frames(1);
+                Assert.Equal(new Vector3(3, 4, 0), Pos(follow));
+                Assert.Equal(Vector3.zero, Pos(turnOnly));
+                Assert.Equal(30f, turnOnly.transform.eulerAngles.z, 2);
+                break;
+            }
+            case "DestroyAdd":
+            {
+                var d = Add<DestroyAdd>();
+                d.timer = 1;
+                d.Add_obj = TaggedPrefab("Spawned");
+                var inTown = Add<DestroyAdd>();
+                inTown.timer = 100;
+                inTown.Add_obj = d.Add_obj;
+                Frames(1);
+                Assert.Equal(2, Tagged("Spawned"));
+                Game.InTown = true;
+                Frames(1);
+                Assert.True(inTown == null);
+                Assert.True(d == null);
+                break;
+            }
+            case "DestroyAdd2":
+            {
+                var d = Add<DestroyAdd2>();
+                d.timer = 1;
+                d.Add_obj = TaggedPrefab("Spawned");
+                d.transform.position = new Vector3(2, 0, 0);
+                Frames(48);
+                Assert.Equal(0, Tagged("Spawned"));
+                Frames(3);
+                Assert.True(d == null);
+                Assert.Equal(new Vector3(2, 0, 0), GameObject.FindWithTag("Spawned").transform.position);
+                break;
+            }
+            case "DestroyTimer":
+            {
+                var d = Add<DestroyTimer>();
+                d.timer = 100;
+                var keeps = Add<DestroyTimer>();
+                keeps.timer = 1; keeps.Num = 1;
+                Frames(2);
+                Game.InTown = true;
+                Frames(1);
+                Assert.True(d == null);
+                Assert.False(keeps == null);                       // Num 1 survives going to town
+                Frames(50);
+                Assert.True(keeps == null);
+                break;
+            }
+            case "DestroyByInTown":
+            {
+                var d = Add<DestroyByInTown>();
+                Frames(2);
+                Game.PlayGame_on = true;
+                Frames(1);
+                Assert.True(d == null);
+                break;
+            }
+            case "Effect_Chongji":
+            {
+                var e = Add<Effect_Chongji>();
+                Frames(20);
+                Assert.Equal(1f + 20 * 0.02f * 15, e.transform.localScale.x, 2);
+                Frames(32);
+                Assert.True(e == null);
+                break;
+            }
+            case "BeHit_Num_move":
+            {
+                var n = Obj("num", typeof(TextMesh), typeof(BeHit_Num_move)).GetComponent<BeHit_Num_move>();
+                n.Num = 1;
+                Frames(25);
+                Assert.Equal(0.5f, Pos(n).y, 2);
+                Assert.Equal(0.5f, n.GetComponent<TextMesh>().color.a, 2);
+                Frames(30);
+                Assert.Equal(1f, Pos(n).y, 2);
+                Assert.True(n.GetComponent<TextMesh>().color.a <= 0);
+                break;
+            }
+            case "BeHit_FYtip":
+            {
+                var npc = At("npc", 0, 0, typeof(CircleCollider2D), typeof(BeHit_FYtip)).GetComponent<BeHit_FYtip>();
+                npc.GetComponent<CircleCollider2D>().isTrigger = true;
+                npc.Name = "Npc";
+                npc.Say = TaggedPrefab("Spawned");
+                var own = At("own shell", 0, 0, typeof(CircleCollider2D));
+                own.tag = "Npc_Zhupao_Hit";
+                Frames(2);
+                Assert.Equal(0, Tagged("Spawned"));
+                var shell = At("shell", 0, 0, typeof(CircleCollider2D));
+                shell.tag = "Player_Zhupao_Hit";
+                Frames(2);
+                Assert.Equal("On", npc.tip_an.state);
+                Assert.Equal(1, Tagged("Spawned"));
+                break;
+            }
+            case "Map_MonsterTunnel_Hit":
+            {
+                var h = Add<Map_MonsterTunnel_Hit>();
+                h.Move_min = 0; h.Move_max = 1;
+                Frames(50);
+                Assert.Equal(1f, Pos(h).y, 3);
+                Assert.Equal(20f, h.Hit_obj.transform.eulerAngles.z, 1);
+                Frames(25);
+                Assert.Equal(0.5f, Pos(h).y, 3);                  // and back down
+                break;
+            }
+        }
+        NoErrors();
+    }
 }
