@@ -784,4 +784,147 @@ public class WorldTests : SceneTest
         }
         NoErrors();
     }
+    // ---------------------------------------------------------------- 34 map and settings
+
+    [Fact]
+    public void MapButton_SlidesOutWithAMapAndOpensTheMapPage()
+    {
+        PlayerPrefs.SetInt("Items_Map", 1);
+        Add<Game_Items>();
+        var map = Button<UI_button_map>("Button_map", b => { });
+        Frames(60);
+        Assert.Equal(1f, map.GetComponent<TweenPosition>().tweenFactor);
+        Assert.True(Click(map));
+        Assert.True(UI_2Jdk.on);
+        Assert.Equal(5, UI_2Jdk.UI_2jdk_Num);
+        UI_fire.UI_open = true;
+        Frames(60);
+        Assert.Equal(0f, map.GetComponent<TweenPosition>().tweenFactor);
+        NoErrors();
+    }
+
+    [Fact]
+    public void MapButton_StaysInWithoutAMapAndIndoorsTheSatelliteIsLost()
+    {
+        Add<Game_Items>();
+        var map = Button<UI_button_map>("Button_map", b => { });
+        Frames(60);
+        Assert.Equal(0f, map.GetComponent<TweenPosition>().tweenFactor);
+        Click(map);
+        Assert.False(UI_2Jdk.on);
+        Game_Items.Items_Map = 1;
+        Game.InSide_on = true;
+        Click(map);
+        Assert.False(UI_2Jdk.on);
+        Assert.Equal("卫星连接丢失", UI_3Jdk_Tip.Label_text);
+        NoErrors();
+    }
+
+    UI_2Jdk_AboutApp About(int num) { return Button<UI_2Jdk_AboutApp>("About" + num, b => b.Num = num); }
+
+    [Fact]
+    public void Settings_ShowPlayAndSaveTimeAndTheSoundToggleIsSaved()
+    {
+        PlayerPrefs.SetFloat("Game_timer", 3725);
+        PlayerPrefs.SetFloat("Save_timer", 60);
+        Add<Game>();
+        UI_fire hud = Hud();
+        var info = About(99);
+        UI_2Jdk_AboutApp bgmOff = About(7), bgmOn = About(8), save = About(2);
+        Frames(2);
+        UI_fire.UI_open = true;                  // the settings page of the menu
+        UI_2Jdk.UI_2jdk_Num = 99;
+        Frames(60);
+        Assert.Contains("游戏时间：01:02:05", info.label_text1.text);
+        Assert.Contains("手动存档时间：00:01:00", info.label_text1.text);
+        Assert.Equal(1f, bgmOff.GetComponent<TweenPosition>().tweenFactor);
+        Assert.Equal(0f, bgmOn.GetComponent<TweenPosition>().tweenFactor);
+
+        Assert.True(Click(bgmOff));
+        Frames(60);
+        Assert.Equal(0, PlayerPrefs.GetInt("BGM_Open"));
+        Assert.True(hud.GetComponent<AudioSource>().mute);
+        Assert.Equal(0f, bgmOff.GetComponent<TweenPosition>().tweenFactor);
+        Assert.Equal(1f, bgmOn.GetComponent<TweenPosition>().tweenFactor);
+
+        Assert.True(Click(save));
+        Frames(1);
+        Assert.Equal(Game.Game_timer, PlayerPrefs.GetFloat("Save_timer"), 2);
+        Assert.Contains("手动存档时间：01:02:05", info.label_text1.text);
+        NoErrors();
+    }
+
+    [Fact]
+    public void Settings_VibrationIsSavedControlModeIsNotAndTheShopStaysClosed()
+    {
+        UI_2Jdk_AboutApp joystick = About(5), buzzOn = About(10), shop = About(3);
+        Frames(1);
+        UI_fire.UI_open = true;
+        UI_2Jdk.UI_2jdk_Num = 99;
+        Frames(1);
+        Assert.True(Click(joystick));
+        Assert.Equal(1, Game.KeyCode_Num);
+        Assert.False(PlayerPrefs.HasKey("KeyCode_Num"));
+        Assert.True(Click(buzzOn));
+        Assert.Equal(1, UI_fire.ZhenDong_Open);
+        Assert.Equal(1, PlayerPrefs.GetInt("ZhenDong_Open"));
+        Assert.False(Click(shop));
+        Assert.False(AppStore_obj.iOS_Buy_on);
+        NoErrors();
+    }
+
+    // ---------------------------------------------------------------- 35 overload
+
+    UI_button_slow slowTip, removePlates;
+
+    void BuildOverload(int chassisWeight, bool engineOk = true)
+    {
+        PlayerPrefs.SetInt("Town_Save_Lado", 1);
+        PlayerPrefs.SetInt("Sp", 500);
+        Game.Player_power_OK = engineOk;          // as the fitted parts publish them
+        Game.Player_power_Max = 1000;
+        Game.Player_chassis_Weight = chassisWeight;
+        Add<Game>();
+        Obj("Player", typeof(Rigidbody2D), typeof(AudioSource), typeof(Player));
+        slowTip = Button<UI_button_slow>("Button_slow", b => b.Num = 0);
+        removePlates = Button<UI_button_slow>("Button_remove", b => b.Num = 1);
+        Frames(2);
+    }
+
+    [Fact]
+    public void Overload_WarnsAndRemovingArmourPlatesLightensTheTank()
+    {
+        BuildOverload(800);
+        Assert.Equal(-300, Game.Player_Di);
+        Assert.Equal("超过最大载重，可尝试拆卸装甲片", slowTip.Label_tip.text);
+        Assert.False(slowTip.Button_sniper.isEnabled);
+        Assert.True(Click(slowTip));
+        Assert.True(UI_button_slow.on);
+        Assert.True(slowTip.Panel_3Jdk_Tip_Slow.gameObject.activeSelf);
+
+        Assert.True(Click(removePlates));
+        Frames(1);
+        Assert.Equal(200, Player.Sp);
+        Assert.Equal(200, PlayerPrefs.GetInt("Sp"));
+        Assert.Equal(0, Game.Player_Di);
+        Assert.False(UI_button_slow.on);
+        Assert.Equal("战车行驶速度正常", slowTip.Label_tip.text);
+        Assert.False(slowTip.Panel_3Jdk_Tip_Slow.gameObject.activeSelf);
+        Assert.True(slowTip.Button_sniper.isEnabled);
+        Assert.False(Click(removePlates));
+        NoErrors();
+    }
+
+    [Theory]
+    [InlineData(1200, true, "超过最大载重，请更换装备配置")]
+    [InlineData(800, false, "引擎损坏，请尽快回城镇维修")]
+    public void Overload_NoArmourRoomOrABrokenEngineCannotBeFixedByRemovingPlates(int chassis, bool engine, string tip)
+    {
+        BuildOverload(chassis, engine);
+        Assert.Equal(tip, slowTip.Label_tip.text);
+        Assert.False(Click(removePlates));
+        Assert.Equal("无法操作", removePlates.Label_text.text);
+        Assert.Equal(500, Player.Sp);
+        NoErrors();
+    }
 }
