@@ -64,5 +64,5 @@ public abstract class SceneTest
     protected static bool Click(GameObject go) { return UICamera.Click(go); }
     protected static bool Click(Component c) { return UICamera.Click(c.gameObject); }
     protected static void Frames(int n) { Host.Frames(n); }
-    protected static void NoErrors() { Assert.Empty(Host.Errors); }
+    protected static void NoErrors() { Assert.True(Host.Errors.Count == 0, string.Join("\n", Host.Errors)); }
 }

@@ -204,7 +204,7 @@ namespace UnityEngine
         static void ClearScene()
         {
             foreach (GameObject go in objects.ToArray())
-                if (!go.keepOnLoad && !go.destroyed && go.transform.parentT == null) DestroyNow(go);
+                if (!go.destroyed && !go.transform.Root.gameObject.keepOnLoad) DestroyNow(go);
             destroys.RemoveAll(d => d.Key.destroyed);
             pending.RemoveAll(b => b.destroyed);
             contacts.Clear();
