@@ -68,6 +68,7 @@ public class Bullet_Track : MonoBehaviour
     			TagID_Name="Npc_"+ Game.Tag_npcTag_ID;
 			}
 			TagID_obj = GameObject.Find(TagID_Name);
+			if(TagID_obj!=null){TagID_v3 = TagID_obj.transform.position;}
 		}
 		// Arrival box half-size before tracking starts; LateUpdate narrows it to 0.1 while
 		// Track_on is 1.
@@ -96,9 +97,7 @@ public class Bullet_Track : MonoBehaviour
     			{Game.Player_Atk = Random.Range((int)((Player.Atk_Fupao_bullet)*0.9),(int)((Player.Atk_Fupao_bullet)*1.1));}
     			if(Pao_Type=="Se")
     			{Game.Player_Atk = Random.Range((int)((Player.Atk_SE_bullet)*0.9),(int)((Player.Atk_SE_bullet)*1.1));}
-   				// TagID_v3 is still zero here because it is only read from TagID_obj in
-   				// LateUpdate, so the first aim point is the origin plus any volley offset until
-   				// tracking updates it.
+   				// The aim point is the target's position at launch, plus any volley offset.
    				if(Volley_on==0){Tag_v3 = TagID_v3;}
    				if(Volley_on==1){Tag_v3 = new Vector3(TagID_v3.x+Volley_X,TagID_v3.y+Volley_Y,TagID_v3.z);}
     			

@@ -68,4 +68,145 @@ public class TankTests : SceneTest
         Assert.False(Player.Running);
         Assert.Equal(Vector3.zero, tank.transform.position);
     }
+
+    // ---- Job 5: tank parts and derived stats ----
+
+    [Fact]
+    public void PartLevelsGiveStatsAndAllReTurnFollowsAChange()
+    {
+        PlayerPrefs.SetInt("Zhupao1_Lv", 2);
+        PlayerPrefs.SetInt("Chassis1_Lv", 1);
+        BuildTank();
+        Frames(160);
+        NoErrors();
+        Assert.Equal(1104, Game.Player_zhupao_Atk);
+        Assert.Equal(1104, Player.Atk_Zhupao_bullet);
+        Assert.Equal(68, Game.Player_zhupao_Def);
+        Assert.Equal(2400, Game.Player_HP_max);
+        Assert.Equal(1.2f, Game.Player_MoveSpeed, 3);
+        Assert.Equal(4550, Game.Player_Max);
+        int weight = Game.Player_zhupao_Weight + Game.Player_fupao_Weight + Game.Player_se_Weight + Game.Player_cpu_Weight + Game.Player_power_Weight + Game.Player_chassis_Weight;
+        Assert.Equal(432 + 1430, Game.Player_zhupao_Weight + Game.Player_chassis_Weight);
+        Assert.Equal(weight + 500, Game.Player_Nw);
+
+        Player_Cpu.Cpu_Num = 4;      // the attack core: +100 attack
+        Player_Power.Power1_Lv = 1;
+        Frames(160);
+        Assert.Equal(1104, Game.Player_zhupao_Atk);
+        Game.Game_AllReTurn();
+        Frames(1);
+        Assert.Equal(1204, Game.Player_zhupao_Atk);
+        Assert.Equal(5000, Game.Player_Max);
+        NoErrors();
+    }
+
+    // ---- Job 4: fighting ----
+
+    protected GameObject enemy, muzzle;
+    protected Npc_tank_1 npc;
+
+    static GameObject Shell(string tag, params Type[] parts)
+    {
+        GameObject p = Prefab(tag, parts);
+        p.tag = tag;
+        p.AddComponent<CircleCollider2D>().isTrigger = true;
+        p.AddComponent<Rigidbody2D>();
+        return p;
+    }
+
+    static GameObject Child(GameObject parent, string name, Vector3 at)
+    {
+        var go = new GameObject(name);
+        go.transform.SetParent(parent.transform, false);
+        go.transform.localPosition = at;
+        return go;
+    }
+
+    /// <summary>The tank with its turret, muzzle, sight box and shells, and an enemy tank ahead of it.</summary>
+    protected void BuildFight(float enemyY = 8)
+    {
+        BuildTank();
+        GameObject turret = Child(tank.gameObject, "Paotai", Vector3.zero);
+        muzzle = Child(turret, "Hitdian", new Vector3(0, 1.5f, 0));
+        GameObject sight = Child(turret, "Track_Tip", new Vector3(0, 6, 0));
+        sight.tag = "Track_Tip";
+        var box = sight.AddComponent<BoxCollider2D>();
+        box.isTrigger = true;
+        box.size = new Vector2(0.5f, 10);
+        tank.Paotai_rot = turret;
+        tank.SeeBox_obj = sight;
+        tank.Hitdian_zhupao = tank.Hitdian_fupao1 = tank.Hitdian_fupao2 = muzzle;
+        tank.Hitdian_se1 = tank.Hitdian_se2 = tank.Hitdian_se3 = tank.Hitdian_se4 = muzzle;
+
+        tank.Bullet_zhupao_1 = Shell("Player_Zhupao_Hit", typeof(Bullet_Fly));
+        var fly = tank.Bullet_zhupao_1.GetComponent<Bullet_Fly>();
+        fly.Name = "Player"; fly.Pao_Type = "Zhupao"; fly.speed = 12; fly.Dead_timer = 2;
+        tank.Bullet_fupao_1 = Shell("Player_Fupao_Hit", typeof(Bullet_Track));
+        var trk = tank.Bullet_fupao_1.GetComponent<Bullet_Track>();
+        trk.Name = "Player"; trk.Pao_Type = "Fupao"; trk.speed = 12; trk.Track_on = 1; trk.Dead_timer = 2;
+        tank.Bullet_se_1 = Shell("Player_Se_Hit", typeof(Bullet_Box), typeof(Bullte_AddForce));
+        var bx = tank.Bullet_se_1.GetComponent<Bullet_Box>();
+        bx.Name = "Player"; bx.Pao_Type = "Se"; bx.BoxOrHit = 3; bx.Dead_timer = 2;
+        tank.Bullet_se_1.GetComponent<Bullte_AddForce>().Speed = 12;
+
+        enemy = Obj("Npc_tank_1", typeof(CircleCollider2D));
+        enemy.tag = "Npc";
+        enemy.transform.position = new Vector3(0, enemyY, 0);
+        GameObject eTurret = Child(enemy, "Paotai", Vector3.zero);
+        npc = enemy.AddComponent<Npc_tank_1>();
+        npc.Paotai_rot = eTurret;
+        npc.Hitdian = Child(eTurret, "Hitdian", new Vector3(0, 1.5f, 0));
+        npc.Bullet = Shell("Npc_Zhupao_Hit", typeof(Bullet_Fly));
+        var eFly = npc.Bullet.GetComponent<Bullet_Fly>();
+        eFly.Name = "Npc"; eFly.Pao_Type = "Zhupao"; eFly.Atk_Num = 20; eFly.speed = 8; eFly.Dead_timer = 3;
+    }
+
+    static UI_button_skill SkillButton(int num)
+    {
+        var b = Obj("Button_skill_" + num, typeof(UIButton), typeof(UI_button_skill)).GetComponent<UI_button_skill>();
+        b.Num = num;
+        return b;
+    }
+
+    /// <summary>Whether Npc_tank_1 (armour 450) lost dmg to one hit of a gun of attack atk: a roll of
+    /// 90..110 % of it, less the defence share, plus the flat part; or the same as a 1.5x crit.</summary>
+    static bool FromRoll(int dmg, int atk)
+    {
+        float def = 450f / (Game.Game_Def + 450);
+        for (int a = (int)(atk * 0.9); a < (int)(atk * 1.1); a++)
+            if (dmg == (int)(a * (1 - def) + Game.Player_AtkDef) || dmg == (int)(a * 1.5 * (1 - def) + Game.Player_AtkDef * 1.5)) return true;
+        return false;
+    }
+
+    [Fact]
+    public void LockedEnemyIsShotAndItsHpFallsByTheRolledAttack()
+    {
+        BuildFight();
+        var sniper = Obj("Button_Sniper", typeof(UIButton), typeof(UI_button_Sniper));
+        UI_button_skill gun = SkillButton(2), fupao = SkillButton(3), se = SkillButton(4);
+        Frames(5);
+        Assert.True(Player.Autoing);
+
+        Assert.True(Click(sniper));
+        enemy.SendMessage("OnMouseDown");
+        Assert.Equal(enemy.name, "Npc_" + Game.Tag_npcTag_ID);
+
+        Assert.True(Click(gun));
+        Assert.True(Host.RunUntil(() => UI_fire.Npc_Hp_bar_Hp > 0, 100));
+        Assert.True(FromRoll(6000 - UI_fire.Npc_Hp_bar_Hp, 920));
+        Assert.Equal("-" + (6000 - UI_fire.Npc_Hp_bar_Hp), npc.Behit_num.GetComponent<TextMesh>().text);
+        Assert.Equal(2, Player_Zhupao.Zhupao1_Bullet);
+
+        int hp = UI_fire.Npc_Hp_bar_Hp;
+        Assert.True(Player.InSeeRot_on);
+        Assert.True(Click(se));
+        Assert.True(Host.RunUntil(() => UI_fire.Npc_Hp_bar_Hp < hp, 100));
+        Assert.Equal(0, Player_SE.Se1_Bullet);
+
+        hp = UI_fire.Npc_Hp_bar_Hp;
+        Assert.True(Click(fupao));
+        Assert.True(Host.RunUntil(() => UI_fire.Npc_Hp_bar_Hp < hp, 100));
+        Assert.InRange(Player_Fupao.Fupao1_Bullet, 500, 559);
+        NoErrors();
+    }
 }
