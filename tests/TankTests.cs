@@ -209,4 +209,90 @@ public class TankTests : SceneTest
         Assert.InRange(Player_Fupao.Fupao1_Bullet, 500, 559);
         NoErrors();
     }
+
+    [Fact]
+    public void MainGunWaitsItsCooldownAndFiresNothingOnceEmpty()
+    {
+        BuildFight();
+        UI_button_skill gun = SkillButton(2);
+        Frames(5);
+        UIButton button = gun.GetComponent<UIButton>();
+        for (int left = 2; left >= 0; left--)
+        {
+            Assert.True(Host.RunUntil(() => button.isEnabled, 200));
+            Assert.True(Click(gun));
+            Frames(2);
+            Assert.Equal(left, Player_Zhupao.Zhupao1_Bullet);
+            Assert.False(Click(gun));               // cooling down (3 s), or empty
+        }
+        Frames(200);
+        Assert.False(Game.Player_zhupao_OK);
+        Assert.False(button.isEnabled);
+        Assert.False(Click(gun));
+        Assert.Equal(0, Player_Zhupao.Zhupao1_Bullet);
+        Assert.Null(GameObject.Find("Player_Zhupao_Hit(Clone)"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void EnemyShellsWearTheTankOnceItsArmourIsGone()
+    {
+        PlayerPrefs.SetInt("Town_Save_Lado", 1);
+        PlayerPrefs.SetInt("Sp", 0);
+        BuildFight();
+        Frames(5);
+        int hp = Player.Hp;
+        Assert.True(Host.RunUntil(() => Player_Zhupao.Zhupao1_Naijiu + Player_Fupao.Fupao1_Naijiu + Player_SE.Se1_Naijiu
+            + Player_Cpu.Cpu1_Naijiu + Player_Power.Power1_Naijiu < 500, 10000));
+        Assert.True(Player.Hp < hp);
+        NoErrors();
+    }
+
+    [Fact]
+    public void WithoutALockTheSecondaryGunTracksTheNearestEnemyInRange()
+    {
+        BuildFight(30);
+        UI_button_skill fupao = SkillButton(3);
+        Frames(5);
+        Assert.False(Player.Autoing);
+        Assert.True(Click(fupao));
+        Frames(50);
+        Assert.Equal(560, Player_Fupao.Fupao1_Bullet);
+
+        enemy.transform.position = new Vector3(6, 8, 0);
+        Assert.True(Host.RunUntil(() => UI_fire.Npc_Hp_bar_Hp > 0, 200));
+        Assert.Equal(0, Game.Tag_npcTag_ID);
+        Assert.Equal(enemy.name, "Npc_" + Game.Tag_npcTrack_ID);
+        Assert.True(FromRoll(6000 - UI_fire.Npc_Hp_bar_Hp, Player.Atk_Fupao_bullet));
+        Assert.True(Player_Fupao.Fupao1_Bullet < 560);
+        NoErrors();
+    }
+
+    [Fact]
+    public void InLockModeATapMarksTheGroundAsTarget()
+    {
+        BuildTank();
+        var ground = Add<UI_button_move>("Ground");
+        ground.Hit_Effect = Prefab("Lock_tag", typeof(Lock_tag));
+        var sniper = Obj("Button_Sniper", typeof(UIButton), typeof(UI_button_Sniper));
+        Frames(2);
+        Assert.True(Click(sniper));
+        Frames(1);
+        Touch(new Vector2(2, 5));
+        Assert.True(Click(ground));
+        Frames(60);
+        Assert.False(Player.Running);
+        Assert.Equal(Vector3.zero, tank.transform.position);
+        GameObject mark = GameObject.Find("Npc_" + Game.Tag_npcTag_ID);
+        Assert.NotNull(mark.GetComponent<Lock_tag>());
+        Assert.Equal(2f, Game.TagID_v3.x, 3);
+        Assert.Equal(5f, Game.TagID_v3.y, 3);
+
+        Assert.True(Click(sniper));
+        Frames(2);
+        Assert.False(Player.Lock_Tag_UI_on);
+        Assert.Equal(0, Game.Tag_npcTag_ID);
+        Assert.Equal(Game.Null_V3, Game.TagID_v3);
+        NoErrors();
+    }
 }
