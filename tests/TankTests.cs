@@ -51,6 +51,10 @@ public class TankTests : SceneTest
         Assert.False(Player.Running);
         Assert.InRange(tank.transform.position.x, 2.85f, 3.15f);
         Assert.InRange(tank.transform.position.y, 3.85f, 4.15f);
+        Assert.InRange(tank.transform.up.x, 0.5f, 0.7f);   // heading to (3, 4)
+        Vector3 stop = tank.transform.position;
+        Frames(50);
+        Assert.Equal(stop, tank.transform.position);
         Assert.NotEmpty(GameObject.FindGameObjectsWithTag("Track"));
     }
 
@@ -63,10 +67,35 @@ public class TankTests : SceneTest
         Frames(2);
         Touch(new Vector2(3, 4));
         TapDuringFrame(ground.gameObject);
+        Assert.Equal(3f, Player.Tag_move_v3.x, 3);  // the tap landed
         Frames(50);
         NoErrors();
         Assert.False(Player.Running);
         Assert.Equal(Vector3.zero, tank.transform.position);
+    }
+
+    [Fact]
+    public void JoystickSteersTheTankAndReleaseStopsIt()
+    {
+        Game.KeyCode_Num = 1;
+        BuildTank();
+        Frames(2);
+        for (int i = 0; i < 150; i++) { EasyJoystick.Push(new Vector2(0, -1)); Frames(1); }
+        Assert.Equal(180f, tank.transform.eulerAngles.z, 1);
+        Assert.True(tank.transform.position.y < -1);
+        Assert.False(tank.GetComponent<AudioSource>().mute);
+        Assert.NotEmpty(GameObject.FindGameObjectsWithTag("Track"));
+
+        EasyJoystick.Release();
+        Vector3 stop = tank.transform.position;
+        Frames(20);
+        Assert.Equal(stop, tank.transform.position);
+        Assert.True(tank.GetComponent<AudioSource>().mute);
+
+        UI_fire.UI_open = true;                      // opening a panel clears the track marks
+        Frames(1);
+        Assert.Empty(GameObject.FindGameObjectsWithTag("Track"));
+        NoErrors();
     }
 
     // ---- Job 5: tank parts and derived stats ----
@@ -252,7 +281,7 @@ public class TankTests : SceneTest
     public void WithoutALockTheSecondaryGunTracksTheNearestEnemyInRange()
     {
         BuildFight(30);
-        UI_button_skill fupao = SkillButton(3);
+        UI_button_skill fupao = SkillButton(3), se = SkillButton(4);
         Frames(5);
         Assert.False(Player.Autoing);
         Assert.True(Click(fupao));
@@ -265,6 +294,10 @@ public class TankTests : SceneTest
         Assert.Equal(enemy.name, "Npc_" + Game.Tag_npcTrack_ID);
         Assert.True(FromRoll(6000 - UI_fire.Npc_Hp_bar_Hp, Player.Atk_Fupao_bullet));
         Assert.True(Player_Fupao.Fupao1_Bullet < 560);
+        Assert.False(Player.InSeeRot_on);            // off the turret's line: the SE holds fire
+        Assert.False(Click(se));
+        Frames(5);
+        Assert.Equal(1, Player_SE.Se1_Bullet);
         NoErrors();
     }
 
@@ -293,6 +326,54 @@ public class TankTests : SceneTest
         Assert.False(Player.Lock_Tag_UI_on);
         Assert.Equal(0, Game.Tag_npcTag_ID);
         Assert.Equal(Game.Null_V3, Game.TagID_v3);
+        NoErrors();
+    }
+
+    [Fact]
+    public void APartWornToZeroStopsWorkingUnlessANewGameRestoresIt()
+    {
+        PlayerPrefs.SetInt("Town_Save_Lado", 1);
+        PlayerPrefs.SetInt("Zhupao1_Naijiu", 0);
+        PlayerPrefs.SetInt("Power1_Naijiu", 0);
+        BuildTank();
+        UI_button_skill gun = SkillButton(2);
+        Frames(160);
+        Assert.False(Game.Player_zhupao_OK);
+        Assert.False(Click(gun));
+        Assert.Equal("[FF2500FF]损坏", gun.label_bullet.text);
+        Assert.False(Game.Player_power_OK);
+        Assert.Equal(0.6f, Game.Player_MoveSpeed, 3);    // half speed without an engine
+
+        Host.Reset();
+        PlayerPrefs.SetInt("Town_Save_Lado", 0);
+        BuildTank();
+        Frames(160);
+        Assert.True(Game.Player_zhupao_OK);
+        Assert.Equal(100, Player_Zhupao.Zhupao1_Naijiu);
+        Assert.Equal(1.2f, Game.Player_MoveSpeed, 3);
+        NoErrors();
+    }
+
+    [Fact]
+    public void ZbAllShowsTheSeventhPartsOnlyWhenFittedAndWorking()
+    {
+        BuildTank();
+        ZB_All zb = GameObject.Find("ZB_All").GetComponent<ZB_All>();
+        Frames(2);
+        Assert.False(zb.Player_fupao7_1.activeSelf);
+        Player_Fupao.Fupao_Num = 6;
+        Player_Cpu.Cpu_Num = 6;
+        Player_Cpu.Cpu7_Naijiu = 0;
+        Game.Game_AllReTurn();
+        Frames(2);
+        Assert.True(zb.Player_fupao7_1.activeSelf && zb.Player_fupao7_2.activeSelf);
+        Assert.False(zb.Player_Cpu7.activeSelf);
+
+        Player_Cpu.Cpu7_Naijiu = 50;
+        Frames(1);
+        Game.Game_AllReTurn();
+        Frames(1);
+        Assert.True(zb.Player_Cpu7.activeSelf);
         NoErrors();
     }
 }
