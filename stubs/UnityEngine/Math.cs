@@ -145,7 +145,7 @@ namespace UnityEngine
         public static float MoveTowards(float current, float target, float maxDelta)
         {
             if (Math.Abs(target - current) <= maxDelta) return target;
-            return current + Math.Sign(target - current) * maxDelta;
+            return current + (target - current >= 0 ? 1 : -1) * maxDelta; // the engine's Sign: NaN gives -1, no throw
         }
         public static float MoveTowardsAngle(float current, float target, float maxDelta)
         {
