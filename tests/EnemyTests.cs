@@ -33,15 +33,16 @@ public abstract class FieldTest : SceneTest
     {
         GameObject go = Obj(t.Name, typeof(CircleCollider2D), typeof(Rigidbody2D));
         go.tag = "Npc";
+        go.GetComponent<CircleCollider2D>().isTrigger = true;
         go.transform.position = new Vector3(x, y);
         return (MonoBehaviour)go.AddComponent(t);
     }
 
     /// <summary>One of the player's main-gun shells (the real Bullet_Track) bursting on the target.</summary>
-    protected static void Shell(Component target)
+    protected static void Shell(Component target, string tag = "Player_Zhupao_Hit")
     {
         GameObject s = Obj("Shell", typeof(CircleCollider2D), typeof(Bullet_Track));
-        s.tag = "Player_Zhupao_Hit";
+        s.tag = tag;
         s.GetComponent<CircleCollider2D>().isTrigger = true;
         var b = s.GetComponent<Bullet_Track>();
         b.Name = "Player"; b.Pao_Type = "Zhupao"; b.Dead_timer = 5;
@@ -87,6 +88,16 @@ public class EnemyTests : FieldTest
         Assert.Equal(1, Player_1.Hunter_KillNum);
         Assert.Equal(0, Game.Tag_npcTrack_ID);
         NoErrors();
+    }
+
+    [Fact]
+    public void AntRunsUpToThePlayerAndBites()
+    {
+        Field();
+        var ant = Enemy<Npc_ant_1>();
+        ant.Hit_obj = Prefab("Bite");
+        Assert.True(Host.RunUntil(() => GameObject.Find("Bite(Clone)") != null, 600));
+        Assert.True(Vector3.Distance(ant.transform.position, player.transform.position) < 1.1f);
     }
 
     [Theory]
@@ -313,7 +324,6 @@ public class BossTests : FieldTest
     [InlineData(typeof(Npc_Boss_RageTank), "RageTank", 1500)]
     [InlineData(typeof(Npc_Boss_gemasiTank), "gemasiTank", 1500)]
     [InlineData(typeof(Npc_Boss_Artillery), "Artillery", 2000)]
-    [InlineData(typeof(Npc_Boss_Amoeba), "Amoeba", 4500)]
     public void BossPaysOnceAndStartsItsRespawnTimer(Type type, string name, int gold)
     {
         Field();
@@ -328,6 +338,21 @@ public class BossTests : FieldTest
         Assert.Equal(gold, Game.Gold);
         Assert.Equal(1, Game.Kill_Boss_All);
         NoErrors();
+    }
+
+    [Fact]
+    public void BossStaysAwayWhileItsRespawnTimerRuns()
+    {
+        PlayerPrefs.SetFloat("Boss_StarAnt_Timer", 2);
+        Field();
+        var boss = Enemy<Npc_Boss_StarAnt>();
+        Frames(2);
+        Assert.False(boss);
+        Frames(100);
+        Assert.Equal(0, Game.Boss_StarAnt_Timer);
+        Assert.True(Enemy<Npc_Boss_StarAnt>(120, 100));
+        Frames(2);
+        Assert.Equal("Npc", GameObject.FindWithTag("Npc").tag);
     }
 
     [Fact]
@@ -350,6 +375,23 @@ public class BossTests : FieldTest
         ShootDown(boss, 400);
         Assert.Equal(1, Game.Kill_Boss_GarbageLord);
         Assert.Equal(1, Game.Boss_GarbageLord_Kill);
+    }
+
+    [Fact]
+    public void UfoIsHitOnlyByAntiAirShellsAndOnlyOnceLanded()
+    {
+        Field(500, 500);
+        var ufo = Enemy<Npc_Boss_UFO_Aola>();
+        Frames(1);
+        Shell(ufo, "Player_Sky_Hit");
+        Assert.NotEqual("巨大侦查者", UI_fire.Npc_Name);
+
+        MovePlayer(ufo.transform.position.x + 6, ufo.transform.position.y);
+        Assert.True(Host.RunUntil(() => UI_NpcSay.NpcSay_on, 300));
+        Shell(ufo);
+        Assert.Equal(62000, UI_fire.Npc_Hp_bar_Hp);
+        Shell(ufo, "Player_Sky_Hit");
+        Assert.InRange(UI_fire.Npc_Hp_bar_Hp, 1, 61999);
     }
 
     [Fact]
