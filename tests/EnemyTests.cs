@@ -137,6 +137,25 @@ public class EnemyTests : FieldTest
     }
 
     [Fact]
+    public void SomeKillsDropAnItemThatIsKept()
+    {
+        Field();
+        Func<string, int> saved = k => PlayerPrefs.GetInt(k);
+        int kills = 0;
+        while (saved("Items_Screw") + saved("Items_Scrap") + saved("Items_Gasoline") == 0 && kills < 80)
+        {
+            var tank = Enemy<Npc_tank_1>();
+            Frames(1);
+            ShootDown(tank);
+            kills++;
+        }
+        Assert.InRange(kills, 2, 79);
+        Assert.Equal(1, Game_Items.Items_Screw + Game_Items.Items_Scrap + Game_Items.Items_Gasoline);
+        Assert.Equal(250 * kills, Game.Gold);
+        Assert.StartsWith("获得 ", Game_Items.Behit_Get.GetComponent<TextMesh>().text);
+    }
+
+    [Fact]
     public void KillExpPastTheRuleRaisesTheHuntersLevel()
     {
         PlayerPrefs.SetInt("Hunter_exp", 400);
