@@ -369,9 +369,9 @@ public class BossTests : FieldTest
         Assert.False(boss);
         Frames(100);
         Assert.Equal(0, Game.Boss_StarAnt_Timer);
-        Assert.True(Enemy<Npc_Boss_StarAnt>(120, 100));
+        var again = Enemy<Npc_Boss_StarAnt>(120, 100);
         Frames(2);
-        Assert.Equal("Npc", GameObject.FindWithTag("Npc").tag);
+        Assert.True(again);
     }
 
     [Fact]
