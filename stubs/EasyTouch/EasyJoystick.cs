@@ -6,10 +6,10 @@ using UnityEngine;
 public class MovingJoystick
 {
     public Vector2 joystickValue;
-    /// <summary>The stick's angle measured from straight up, clockwise (as the move scripts expect).</summary>
+    /// <summary>The stick's heading as a z rotation: from straight up, counter-clockwise (the move scripts turn the body to it).</summary>
     public float Axis2Angle(bool inDegree)
     {
-        float a = (float)Math.Atan2(joystickValue.x, joystickValue.y);
+        float a = (float)Math.Atan2(-joystickValue.x, joystickValue.y);
         return inDegree ? a * Mathf.Rad2Deg : a;
     }
 }
