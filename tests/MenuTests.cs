@@ -287,13 +287,21 @@ public class MenuCodeTests : MenuScene
         Click(openButton);
     }
 
-    // Nothing in the scripts picks the slots 1-6; the test picks slot 1 (main gun).
+    // The garage's use button on the unowned main gun 2 opens the code input for slot 1.
+    void OfferCode()
+    {
+        UI_2Jdk.UI_ZB_Num = 1;
+        var use = Obj("Use_102", typeof(UI_2Jdk_ZBliebiao_button_Use)).GetComponent<UI_2Jdk_ZBliebiao_button_Use>();
+        use.Num = 102;
+        Click(use);
+        Assert.True(UI_3Jdk_Mima.on);
+    }
+
     [Fact]
     public void TheRightCodeGrantsItsPartOnce()
     {
         BuildCode();
-        UI_3Jdk_Mima.M_Num = 1;
-        UI_3Jdk_Mima.on = true;
+        OfferCode();
         input.value = "201314";
         Assert.True(Click(enter));
         Assert.Equal(1, Player_Zhupao.Zhupao2_Have);
@@ -313,8 +321,7 @@ public class MenuCodeTests : MenuScene
     public void AWrongOrEmptyCodeShowsTheErrorTip(string code)
     {
         BuildCode();
-        UI_3Jdk_Mima.M_Num = 1;
-        UI_3Jdk_Mima.on = true;
+        OfferCode();
         input.value = code;
         Click(enter);
         Frames(1);
