@@ -1,0 +1,103 @@
+// Jobs 8 (companions and team), 9 (on foot and back in the tank), 36 (special parts).
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The field scene's shared parts: Game, the HUD's floating-text template, the tank.</summary>
+public abstract class FieldTest : SceneTest
+{
+    protected Player tank;
+
+    protected void Field()
+    {
+        Add<Game>("Game");
+        var fire = Obj("UI_fire", typeof(AudioSource), typeof(UI_fire)).GetComponent<UI_fire>();
+        fire.Tip_sprite = Enumerable.Range(0, 3).Select(i => Add<UISprite>()).ToArray();
+        fire.Panel_UI_for_SetFalse = Enumerable.Range(0, 4).Select(i => Add<UIPanel>()).ToArray();
+        tank = Obj("Player", typeof(Rigidbody2D), typeof(AudioSource), typeof(Player)).GetComponent<Player>();
+    }
+
+    /// <summary>An enemy in sight of the tank, as the Npc scripts publish it (Game.Tag_npc_v3).</summary>
+    protected static void EnemyAt(Vector3 p) { Game.Tag_npc_v3 = p; }
+
+    protected static GameObject Hit(string tag, Vector3 p)
+    {
+        var go = Obj(tag, typeof(CircleCollider2D));
+        go.tag = tag;
+        go.GetComponent<CircleCollider2D>().isTrigger = true;
+        go.transform.position = p;
+        return go;
+    }
+
+    /// <summary>A prefab that counts its copies as they start.</summary>
+    protected static GameObject Counted(string name) { return Prefab(name, typeof(Copies)); }
+    protected static int Clones(string name) { return Copies.Started.Count(n => n == name + "(Clone)"); }
+    protected FieldTest() { Copies.Started.Clear(); }
+}
+
+public class Copies : MonoBehaviour
+{
+    public static readonly System.Collections.Generic.List<string> Started = new System.Collections.Generic.List<string>();
+    void Start() { Started.Add(name); }
+}
+
+public class TeamCompanionTests : FieldTest
+{
+    Game_Team team;
+    Apc_KaluoTank kaluo;
+    GameObject bullet;
+
+    void TeamScene()
+    {
+        Field();
+        team = Add<Game_Team>("Game_Team");
+        var k = new GameObject("Apc_KaluoTank");
+        k.SetActive(false);
+        kaluo = k.AddComponent<Apc_KaluoTank>();
+        bullet = Counted("Kaluo_Bullet");
+        kaluo.Bullet_1 = kaluo.Bullet_2 = bullet;
+        team.Apc_KaluoTank_obj = k;
+    }
+
+    [Fact]
+    public void KaluoJoinsByTalkTakesASlotFollowsAndFights()
+    {
+        PlayerPrefs.SetInt("Boss_Apostle9_Kill", 1);
+        TeamScene();
+        var npc = Obj("Kaluo", typeof(Apc_NpcSay)).GetComponent<Apc_NpcSay>();
+        npc.Apc_NpcSay_Num = 19; npc.thisSay_Num = 9019; npc.maxTask_Num = 100;
+        var say = Add<UI_NpcSay>("UI_NpcSay");
+        UI_NpcSay Button(int n) { var b = Obj("Say" + n, typeof(UIButton), typeof(UI_NpcSay)).GetComponent<UI_NpcSay>(); b.Num = n; return b; }
+        UI_NpcSay next = Button(1), yes = Button(2), no = Button(3);
+        say.Button_Next = next.GetComponent<UIButton>(); say.Button_Xuan1 = yes.GetComponent<UIButton>(); say.Button_Xuan2 = no.GetComponent<UIButton>();
+        tank.transform.position = new Vector3(1, 0, 0);
+        Frames(3);
+
+        npc.SendMessage("OnMouseDown");
+        Frames(2);
+        Assert.Equal(9019, UI_NpcSay.NpcSay_Num);
+        Assert.True(Click(next)); Frames(2);
+        Assert.True(Click(next)); Frames(2);
+        Assert.Equal("好的", say.label_xuan1.text);
+        Assert.True(Click(yes)); Frames(8);
+
+        Assert.Equal(1, PlayerPrefs.GetInt("Apc_Kaluo_on"));
+        Assert.False(npc.gameObject.activeSelf);
+        Assert.True(kaluo.gameObject.activeSelf);
+        Assert.Equal("卡洛", Game.Apc1_name);
+        Assert.Equal(tank.transform.position.x + 0.1f, Game.Apc1_V3.x, 2);
+        Assert.True(team.UI_apc1_obj.activeSelf);
+        Assert.Equal("Npc_124", team.UI_apc1_icon.spriteName);
+
+        tank.transform.position = new Vector3(8, 0, 0);
+        Frames(400);
+        Assert.InRange(Vector3.Distance(kaluo.transform.position, tank.transform.position), 0.5f, 2.5f);
+
+        EnemyAt(new Vector3(12, 3, 0));
+        Frames(60);
+        Assert.True(Player.Autoing);
+        Assert.True(Clones("Kaluo_Bullet") > 0);
+        NoErrors();
+    }
+}
