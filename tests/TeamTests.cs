@@ -101,3 +101,64 @@ public class TeamCompanionTests : FieldTest
         NoErrors();
     }
 }
+
+public class FootTests : FieldTest
+{
+    Player_1 human;
+    UI_3Jdk_Tab_OffOn open, confirm, prompt;
+
+    void FootScene()
+    {
+        Field();
+        var box = tank.gameObject.AddComponent<BoxCollider2D>();
+        box.isTrigger = true;
+        tank.transform.position = new Vector3(3, 4, 0);
+        human = Obj("Player_1", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Player_1)).GetComponent<Player_1>();
+        human.GetComponent<CircleCollider2D>().radius = 0.2f;
+        human.Bullet_2 = Counted("Human_Bullet2");
+        human.Bullet_3 = Counted("Human_Bullet3");
+        UI_3Jdk_Tab_OffOn Tab(int n) { var t = Obj("Tab" + n, typeof(UIButton), typeof(UI_3Jdk_Tab_OffOn)).GetComponent<UI_3Jdk_Tab_OffOn>(); t.Num = n; return t; }
+        prompt = Tab(0); open = Tab(3); confirm = Tab(1);
+    }
+
+    void Walk(Vector2 stick, int frames)
+    {
+        for (int i = 0; i < frames; i++) { EasyJoystick.Push(stick); Frames(1); }
+        EasyJoystick.Release();
+    }
+
+    [Fact]
+    public void LeavingTheTankSwitchesToThePlayerOnFootAndWalkingBackRestoresTheTank()
+    {
+        FootScene();
+        Frames(3);
+        Assert.Equal(new Vector3(3, 4, 0), Game.Player_V3);
+        Assert.True(Click(open));
+        Frames(1);
+        Assert.Equal("是否下车？", prompt.Label_text.text);
+        Assert.True(Click(confirm));
+        Frames(3);
+        Assert.Equal(1, Game.User_Num);
+        Assert.Equal("Player", human.tag);
+        Assert.Equal("Scene", tank.tag);
+        Assert.Equal(3000 + 255, Game.Player_human_HpMax);
+        Assert.False(open.GetComponent<UIButton>().isEnabled);
+
+        Walk(new Vector2(0, 1), 80);
+        Assert.InRange(Game.Player_V3.y, 5.5f, 7f);
+        Assert.Equal(human.transform.position, Game.Player_V3);
+        Assert.False(UI_3Jdk_Tab_OffOn.on);
+        Walk(new Vector2(0, -1), 75);
+        Assert.True(UI_3Jdk_Tab_OffOn.on);
+        Frames(1);
+        Assert.Equal("是否上车？", prompt.Label_text.text);
+
+        Assert.True(Click(confirm));
+        Frames(3);
+        Assert.Equal(0, Game.User_Num);
+        Assert.Equal("Player", tank.tag);
+        Assert.Equal(new Vector3(3, 4, 0), Game.Player_V3);
+        Assert.Equal(Game.Null_V3, human.transform.position);
+        NoErrors();
+    }
+}
