@@ -162,3 +162,69 @@ public class FootTests : FieldTest
         NoErrors();
     }
 }
+
+public class SpecialPartsTests : FieldTest
+{
+    ZB_All parts;
+    ZB_Player_fupao7 drone;
+    GameObject shield;
+
+    void PartsScene()
+    {
+        PlayerPrefs.SetInt("Cpu_Num", 6);
+        PlayerPrefs.SetInt("Cpu7_Lv", 2);
+        PlayerPrefs.SetInt("Fupao_Num", 6);
+        Field();
+        Add<Player_Cpu>("Player_Cpu");
+        Add<Player_Fupao>("Player_Fupao");
+        parts = Add<ZB_All>("ZB_All");
+        var cpu7 = Obj("ZB_Player_Cpu7", typeof(ZB_Player_Cpu7));
+        cpu7.SetActive(false); // ZB_All shows it once the chip is fitted
+        shield = Obj("AT_all", typeof(CircleCollider2D), typeof(ZB_Player_Cpu7_obj));
+        shield.transform.SetParent(cpu7.transform, false);
+        cpu7.GetComponent<ZB_Player_Cpu7>().AT_all = shield;
+        parts.Player_Cpu7 = cpu7;
+        GameObject Drone(int n)
+        {
+            var d = Obj("ZB_Player_fupao7_" + n, typeof(ZB_Player_fupao7));
+            d.SetActive(false);
+            d.GetComponent<ZB_Player_fupao7>().Num = n;
+            d.GetComponent<ZB_Player_fupao7>().Bullet_obj = Counted("Drone_Bullet");
+            return d;
+        }
+        parts.Player_fupao7_1 = Drone(0);
+        parts.Player_fupao7_2 = Drone(1);
+        drone = parts.Player_fupao7_1.GetComponent<ZB_Player_fupao7>();
+    }
+
+    [Fact]
+    public void ShieldTakesShellsByTagAndTheDroneFollowsAndShoots()
+    {
+        PartsScene();
+        Frames(3);
+        Assert.True(shield.activeInHierarchy);
+        Assert.Equal(110, ZB_Player_Cpu7.Hp);
+
+        var shell = Hit("Npc_Zhupao_Hit", Vector3.zero);
+        Frames(1);
+        UnityEngine.Object.Destroy(shell);
+        Frames(2);
+        Assert.Equal(10, ZB_Player_Cpu7.Hp);
+        Frames(76);
+        Assert.Equal(11, ZB_Player_Cpu7.Hp);
+
+        tank.transform.position = new Vector3(0, 6, 0);
+        Frames(300);
+        Assert.InRange(Vector3.Distance(drone.transform.position, tank.transform.position), 0.5f, 1.5f);
+        Assert.Equal(0, Clones("Drone_Bullet"));
+
+        Player.Fire_fupao_on = true;
+        EnemyAt(new Vector3(10, 6, 0));
+        int ammo = Player_Fupao.Fupao7_Bullet;
+        Frames(100);
+        Assert.True(Clones("Drone_Bullet") >= 10);
+        Assert.Equal(ammo - Clones("Drone_Bullet"), Player_Fupao.Fupao7_Bullet);
+        Assert.True(Vector3.Distance(drone.transform.position, new Vector3(10, 6, 0)) < 9);
+        NoErrors();
+    }
+}
