@@ -100,6 +100,127 @@ public class TeamCompanionTests : FieldTest
         Assert.True(Clones("Kaluo_Bullet") > 0);
         NoErrors();
     }
+
+    void KaluoInTeam()
+    {
+        PlayerPrefs.SetInt("Apc_Kaluo_on", 1);
+        TeamScene();
+        kaluo.gameObject.SetActive(true);
+        kaluo.gameObject.AddComponent<BoxCollider2D>();
+        Frames(3);
+    }
+
+    [Fact]
+    public void TeamButtonCoolsDownThenCallsItsCompanionBack()
+    {
+        KaluoInTeam();
+        var button = Obj("Button_Team1", typeof(UIButton), typeof(UI_button_Team)).GetComponent<UI_button_Team>();
+        button.Num = 1;
+        tank.transform.position = new Vector3(30, 0, 0);
+        Frames(2);
+        Assert.False(Click(button));
+        Assert.InRange(button.cd_bar.fillAmount, 0.9f, 1f);
+        Frames(150);
+        Assert.Equal(0f, button.cd_bar.fillAmount);
+        Assert.True(Click(button));
+        Frames(2);
+        Assert.True(Vector3.Distance(new Vector3(30.1f, -0.1f, 0), kaluo.transform.position) < 0.1f);
+        Assert.Equal("跟上", UI_fire.Behit_Get.GetComponent<TextMesh>().text);
+        Assert.False(button.GetComponent<UIButton>().isEnabled);
+        NoErrors();
+    }
+
+    [Fact]
+    public void WithAllThreeSlotsTakenAFourthTakesNone()
+    {
+        KaluoInTeam();
+        Assert.Equal("卡洛", Game.Apc1_name);
+        // three other companions now hold the three slots, as they publish them each frame
+        string[] others = { "尼娜", "路易斯", "波布警察" };
+        Game.Apc1_name = others[0]; Game.Apc2_name = others[1]; Game.Apc3_name = others[2];
+        Game.Apc1_V3 = Game.Apc2_V3 = Game.Apc3_V3 = new Vector3(5, 5, 0);
+        Frames(10);
+        Assert.Equal(others, new[] { Game.Apc1_name, Game.Apc2_name, Game.Apc3_name });
+        Assert.Equal(new Vector3(5, 5, 0), Game.Apc1_V3);
+        Assert.Equal(new Vector3(5, 5, 0), Game.Apc3_V3);
+
+        Game.Apc2_V3 = Game.Null_V3; // one of them leaves: its slot is free again
+        Frames(2);
+        Assert.Equal("卡洛", Game.Apc2_name);
+        Assert.Equal(kaluo.transform.position, Game.Apc2_V3);
+    }
+
+    [Fact]
+    public void ADestroyedCompanionLeavesTheTeam()
+    {
+        KaluoInTeam();
+        Game.Npc_Atk = 10000000;
+        Hit("Npc_Zhupao_Hit", kaluo.transform.position);
+        Frames(2);
+        Assert.False(kaluo.gameObject.activeSelf);
+        Assert.Equal(0, PlayerPrefs.GetInt("Apc_Kaluo_on"));
+        Assert.Equal(25, PlayerPrefs.GetInt("Apc_Kaluo_feel"));
+        Assert.Equal(32000, PlayerPrefs.GetInt("Apc_KaluoTank_Hp"));
+        Assert.Equal("", Game.Apc1_name);
+        NoErrors();
+    }
+
+    [Fact]
+    public void OnFootKaluoUsesItsTimedSkillsOnTheTarget()
+    {
+        Field();
+        var k = Obj("Apc_Kaluo", typeof(TrailRenderer), typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(Apc_Kaluo)).GetComponent<Apc_Kaluo>();
+        k.Bullet_obj = Counted("Kaluo_Shot");
+        k.Canying_obj = Counted("Kaluo_Afterimage");
+        k.Hit_obj = Counted("Kaluo_Punch");
+        k.transform.position = new Vector3(2, 0, 0);
+        Frames(1);
+        EnemyAt(new Vector3(6, 0, 0));
+        Frames(140);
+        Assert.True(Player.Autoing);
+        Assert.Equal(0, Clones("Kaluo_Shot"));
+        Frames(40);
+        Assert.InRange(Clones("Kaluo_Shot"), 3, 6);
+        Frames(350);
+        Assert.True(Clones("Kaluo_Afterimage") >= 1);
+
+        Hit("Npc", k.transform.position);
+        Frames(2);
+        Assert.Equal(1, Clones("Kaluo_Punch"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void TurretFiresAtTheTargetInRangeAndAMineBlowsOnAnEnemy()
+    {
+        Field();
+        var turret = Obj("Apc_autoFire", typeof(Apc_autoFire)).GetComponent<Apc_autoFire>();
+        turret.See_Num = 10; turret.Fire_CD = 0.5f; turret.Bullet = Counted("Turret_Shell");
+        var mine = Obj("Apc_dilei", typeof(AudioSource), typeof(CircleCollider2D), typeof(Apc_dilei)).GetComponent<Apc_dilei>();
+        mine.baozha = Counted("Boom");
+        mine.transform.position = new Vector3(-5, 0, 0);
+        Frames(1);
+        EnemyAt(new Vector3(0, 15, 0));
+        Frames(60);
+        Assert.True(Player.Autoing);
+        Assert.Equal(0, Clones("Turret_Shell"));
+        EnemyAt(new Vector3(8, 0, 0));
+        Frames(100);
+        Assert.InRange(Clones("Turret_Shell"), 3, 5);
+        Assert.Equal(270f, turret.transform.eulerAngles.z, 1);
+
+        Hit("Scene", mine.transform.position);
+        Frames(100);
+        Assert.Equal(0, Clones("Boom"));
+        var enemy = Hit("Npc", mine.transform.position);
+        Frames(2);
+        Assert.False(mine.GetComponent<AudioSource>().mute);
+        UnityEngine.Object.Destroy(enemy);
+        Frames(80);
+        Assert.Equal(1, Clones("Boom"));
+        Assert.True(mine == null);
+        NoErrors();
+    }
 }
 
 public class FootTests : FieldTest
