@@ -282,6 +282,76 @@ public class FootTests : FieldTest
         Assert.Equal(Game.Null_V3, human.transform.position);
         NoErrors();
     }
+
+    void OnFoot()
+    {
+        FootScene();
+        Frames(2);
+        Click(open); Frames(1);
+        Click(confirm); Frames(3);
+    }
+
+    [Fact]
+    public void ASkillWithoutEnoughEnergyDoesNotFire()
+    {
+        OnFoot();
+        var skill = Obj("Skill_human2", typeof(UIButton), typeof(UI_button_skill_human)).GetComponent<UI_button_skill_human>();
+        skill.Num = 2;
+        Frames(2);
+        Assert.Equal(100f, Player_1.Human_Mp, 0);
+        int fired = 0;
+        for (int i = 0; i < 20 && Click(skill); i++) { fired++; Frames(60); }
+        Assert.InRange(fired, 8, 10);
+        Assert.Equal(fired, Clones("Human_Bullet3"));
+        Assert.True(Player_1.Human_Mp < 12f);
+        Assert.Equal("气力", skill.label_CD.text);
+        Assert.False(Click(skill));
+        Frames(5);
+        Assert.Equal(fired, Clones("Human_Bullet3"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void KillExperienceRaisesTheHunterLevelOneAtATime()
+    {
+        OnFoot();
+        Game.Player_ExpUp = 1500 + 3750 + 100; // as a kill pays it out
+        Game.ExpUp();
+        Frames(2);
+        Assert.Equal(2, Player_1.Hunter_Lv);
+        Assert.Equal(1, PlayerPrefs.GetInt("Hunter_KillNum"));
+        Frames(150);
+        Assert.Equal(3, Player_1.Hunter_Lv);
+        Assert.Equal(100, Player_1.Hunter_exp);
+        Assert.Equal(3000 + 4 * 255, Player_1.Human_HpMax); // figured before the level rises
+        Assert.Equal(3, PlayerPrefs.GetInt("Hunter_Lv"));
+    }
+
+    [Fact]
+    public void TheCoffinIsTowedBehindTheTankOnly()
+    {
+        FeederTask_00006.FeederTask_00006_Save = 2; // the side task's saved stage: towing
+        FootScene();
+        var coffin = Obj("Apc_Coffin", typeof(BoxCollider2D), typeof(Player_Tow)).GetComponent<Player_Tow>();
+        coffin.Num = 101;
+        coffin.Box = coffin.GetComponent<BoxCollider2D>();
+        coffin.Player_TowDian = new GameObject("TowDian");
+        coffin.Player_TowDian.transform.SetParent(tank.transform, false);
+        coffin.Player_TowDian.transform.localPosition = new Vector3(0, -1, 0);
+        Frames(30);
+        Assert.True(Player.Tow_on);
+        Assert.True(Vector3.Distance(coffin.transform.position, new Vector3(3, 3, 0)) < 0.5f);
+        tank.transform.position = new Vector3(3, 9, 0);
+        Frames(150);
+        // it closes in fast, then within 1 unit at the tank's own speed (0 while it stands)
+        Assert.InRange(Vector3.Distance(coffin.transform.position, new Vector3(3, 8, 0)), 0.9f, 1.05f);
+
+        Click(open); Frames(1); Click(confirm); Frames(2);
+        Vector3 left = coffin.transform.position;
+        Walk(new Vector2(1, 0), 100);
+        Assert.Equal(left, coffin.transform.position);
+        NoErrors();
+    }
 }
 
 public class SpecialPartsTests : FieldTest
@@ -346,6 +416,47 @@ public class SpecialPartsTests : FieldTest
         Assert.True(Clones("Drone_Bullet") >= 10);
         Assert.Equal(ammo - Clones("Drone_Bullet"), Player_Fupao.Fupao7_Bullet);
         Assert.True(Vector3.Distance(drone.transform.position, new Vector3(10, 6, 0)) < 9);
+        NoErrors();
+    }
+
+    [Fact]
+    public void ABrokenShieldIsDownForThirtySecondsThenBackFull()
+    {
+        PartsScene();
+        Frames(3);
+        var weak = Hit("Npc_debuff_move", Vector3.zero);
+        Frames(1);
+        UnityEngine.Object.Destroy(weak);
+        Frames(1);
+        Assert.Equal(109, ZB_Player_Cpu7.Hp);
+        for (int i = 0; i < 2; i++)
+        {
+            var shell = Hit("Npc_Zhupao_Hit", Vector3.zero);
+            Frames(1);
+            UnityEngine.Object.Destroy(shell);
+            Frames(1);
+        }
+        Frames(1);
+        Assert.Equal(0, ZB_Player_Cpu7.Hp);
+        Assert.False(shield.activeSelf);
+        Frames(1400);
+        Assert.False(shield.activeSelf);
+        Frames(110);
+        Assert.True(shield.activeSelf);
+        Assert.Equal(110, ZB_Player_Cpu7.Hp);
+        NoErrors();
+    }
+
+    [Fact]
+    public void PartsNotFittedStayHidden()
+    {
+        PartsScene();
+        PlayerPrefs.SetInt("Cpu_Num", 0);
+        PlayerPrefs.SetInt("Fupao_Num", 0);
+        Frames(3);
+        Assert.False(parts.Player_Cpu7.activeSelf);
+        Assert.False(parts.Player_fupao7_1.activeSelf);
+        Assert.False(parts.Player_fupao7_2.activeSelf);
         NoErrors();
     }
 }
