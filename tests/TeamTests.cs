@@ -111,6 +111,27 @@ public class TeamCompanionTests : FieldTest
     }
 
     [Fact]
+    public void AReloadInTheTankBringsBackTheThreeVehiclesInTheThreeSlots()
+    {
+        foreach (string n in new[] { "Apc_Nina_on", "Apc_Louis_on", "Apc_Kaluo_on", "Now_TankOrHuman" }) PlayerPrefs.SetInt(n, 1);
+        TeamScene();
+        GameObject Inactive(string name, Type t) { var go = Obj(name, typeof(Rigidbody2D), t); go.SetActive(false); return go; }
+        team.Apc_NinaMoto_obj = Inactive("Apc_NinaMoto", typeof(Apc_NinaMoto));
+        team.Apc_LouisTank_obj = Inactive("Apc_LouisTank", typeof(Apc_LouisTank));
+        tank.transform.position = new Vector3(4, 4, 0);
+        Frames(12);
+        Assert.True(team.Apc_NinaMoto_obj.activeSelf && team.Apc_LouisTank_obj.activeSelf && kaluo.gameObject.activeSelf);
+        Assert.False(team.Apc_Nina_obj.activeSelf);
+        Assert.Equal(3, Game_Team.Apc_ComeBack_Max);
+        Assert.Equal(new[] { "尼娜", "路易斯", "卡洛" }.OrderBy(x => x), new[] { Game.Apc1_name, Game.Apc2_name, Game.Apc3_name }.OrderBy(x => x));
+        Assert.Equal(new[] { "Npc_110", "Npc_124", "Npc_126" }, new[] { team.UI_apc1_icon, team.UI_apc2_icon, team.UI_apc3_icon }.Select(i => i.spriteName).OrderBy(x => x));
+        Assert.True(team.UI_apc3_obj.activeSelf);
+        Assert.True(Vector3.Distance(kaluo.transform.position, tank.transform.position) < 1f);
+        Assert.Equal(0, PlayerPrefs.GetInt("Now_TankOrHuman"));
+        NoErrors();
+    }
+
+    [Fact]
     public void TeamButtonCoolsDownThenCallsItsCompanionBack()
     {
         KaluoInTeam();
