@@ -212,6 +212,26 @@ public class TeamCompanionTests : FieldTest
     }
 
     [Fact]
+    public void PoliceTankFollowsWithinThirtyAndFightsTheTarget()
+    {
+        Field();
+        var police = Obj("Apc_Police1", typeof(Apc_Police1)).GetComponent<Apc_Police1>();
+        police.Bullet = Counted("Police_Shell");
+        police.transform.position = new Vector3(10, 0, 0);
+        Frames(300);
+        Assert.True(Vector3.Distance(police.transform.position, Vector3.zero) < 7f);
+        Assert.Equal(0, Clones("Police_Shell"));
+        EnemyAt(new Vector3(-10, 5, 0));
+        Frames(150);
+        Assert.True(Clones("Police_Shell") > 0);
+
+        tank.transform.position = new Vector3(-60, 0, 0); // far away: it heads back to its post
+        Frames(900);
+        Assert.True(Vector3.Distance(police.transform.position, new Vector3(10, 0, 0)) < 1.5f);
+        NoErrors();
+    }
+
+    [Fact]
     public void TurretFiresAtTheTargetInRangeAndAMineBlowsOnAnEnemy()
     {
         Field();
