@@ -232,6 +232,27 @@ public class TeamCompanionTests : FieldTest
     }
 
     [Fact]
+    public void ATappedDogComesToTheHeroButNotDuringAFight()
+    {
+        Field();
+        var dog = Obj("Apc_Dog", typeof(Apc_Dog)).GetComponent<Apc_Dog>();
+        dog.Num = 1; dog.Speed = 2;
+        dog.transform.position = new Vector3(0, 8, 0);
+        Frames(1);
+        EnemyAt(new Vector3(5, 0, 0));
+        Frames(2);
+        dog.SendMessage("OnMouseDown");
+        Assert.Equal("战斗中，不要分心", UI_fire.Behit_Get.GetComponent<TextMesh>().text);
+        EnemyAt(Game.Null_V3);
+        Frames(2);
+        dog.SendMessage("OnMouseDown");
+        Assert.Equal("汪！", UI_fire.Behit_Get.GetComponent<TextMesh>().text);
+        Frames(250);
+        Assert.InRange(dog.transform.position.y, 0f, 0.55f);
+        NoErrors();
+    }
+
+    [Fact]
     public void TurretFiresAtTheTargetInRangeAndAMineBlowsOnAnEnemy()
     {
         Field();
