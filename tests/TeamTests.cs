@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>The field scene's shared parts: Game, the HUD's floating-text template, the tank.</summary>
-public abstract class FieldTest : SceneTest
+public abstract class TeamFieldTest : SceneTest
 {
     protected Player tank;
 
@@ -33,7 +33,7 @@ public abstract class FieldTest : SceneTest
     /// <summary>A prefab that counts its copies as they start.</summary>
     protected static GameObject Counted(string name) { return Prefab(name, typeof(Copies)); }
     protected static int Clones(string name) { return Copies.Started.Count(n => n == name + "(Clone)"); }
-    protected FieldTest() { Copies.Started.Clear(); }
+    protected TeamFieldTest() { Copies.Started.Clear(); }
 }
 
 public class Copies : MonoBehaviour
@@ -42,7 +42,7 @@ public class Copies : MonoBehaviour
     void Start() { Started.Add(name); }
 }
 
-public class TeamCompanionTests : FieldTest
+public class TeamCompanionTests : TeamFieldTest
 {
     Game_Team team;
     Apc_KaluoTank kaluo;
@@ -285,7 +285,7 @@ public class TeamCompanionTests : FieldTest
     }
 }
 
-public class FootTests : FieldTest
+public class FootTests : TeamFieldTest
 {
     Player_1 human;
     UI_3Jdk_Tab_OffOn open, confirm, prompt;
@@ -416,7 +416,7 @@ public class FootTests : FieldTest
     }
 }
 
-public class SpecialPartsTests : FieldTest
+public class SpecialPartsTests : TeamFieldTest
 {
     ZB_All parts;
     ZB_Player_fupao7 drone;
