@@ -13,9 +13,7 @@ public abstract class FieldTest : SceneTest
     {
         Add<Game>();
         Add<Game_Items>();
-        var ui = Obj("UI_fire", typeof(AudioSource), typeof(UI_fire)).GetComponent<UI_fire>();
-        ui.Panel_UI_for_SetFalse = new[] { Add<UIPanel>(), Add<UIPanel>(), Add<UIPanel>(), Add<UIPanel>() };
-        ui.Tip_sprite = new[] { Add<UISprite>(), Add<UISprite>(), Add<UISprite>() };
+        SceneHud();
         player = Obj("Player", typeof(CircleCollider2D));
         player.tag = "Player";
         MovePlayer(px, py);

@@ -61,6 +61,9 @@ public abstract class SceneTest
     /// <summary>A prefab: an object outside the scene's loop, to be instantiated by the scripts.</summary>
     protected static GameObject Prefab(string name, params Type[] parts) { return Host.Prefab(name, parts); }
 
+    /// <summary>The HUD as the "playing" scene holds it, with its music source.</summary>
+    protected static UI_fire SceneHud() { return Obj("UI_fire", typeof(AudioSource), typeof(UI_fire)).GetComponent<UI_fire>(); }
+
     protected static bool Click(GameObject go) { return UICamera.Click(go); }
     protected static bool Click(Component c) { return UICamera.Click(c.gameObject); }
     protected static void Frames(int n) { Host.Frames(n); }

@@ -11,10 +11,7 @@ public abstract class MenuScene : SceneTest
     /// <summary>The HUD with its panel lists, and the menu's open and close buttons.</summary>
     protected void Hud()
     {
-        hud = Add<UI_fire>("UI_fire");
-        hud.Tip_sprite = Many<UISprite>(3);
-        hud.Panel_UI_for_SetFalse = Many<UIPanel>(4);
-        hud.gameObject.AddComponent<AudioSource>();
+        hud = SceneHud();
         openButton = Obj("Button_open", typeof(UIButton), typeof(UI_open));
         closeButton = Obj("Button_close", typeof(UIButton), typeof(UI_open));
         closeButton.GetComponent<UI_open>().thisNum = 1;

@@ -12,9 +12,7 @@ public abstract class TeamFieldTest : SceneTest
     protected void Field()
     {
         Add<Game>("Game");
-        var fire = Obj("UI_fire", typeof(AudioSource), typeof(UI_fire)).GetComponent<UI_fire>();
-        fire.Tip_sprite = Enumerable.Range(0, 3).Select(i => Add<UISprite>()).ToArray();
-        fire.Panel_UI_for_SetFalse = Enumerable.Range(0, 4).Select(i => Add<UIPanel>()).ToArray();
+        SceneHud();
         tank = Obj("Player", typeof(Rigidbody2D), typeof(AudioSource), typeof(Player)).GetComponent<Player>();
     }
 

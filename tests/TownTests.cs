@@ -72,9 +72,7 @@ public class TownMenuTests : TownBaseTests
 
     void BuildHud()
     {
-        var hud = Obj("UI_fire", typeof(AudioSource), typeof(UI_fire)).GetComponent<UI_fire>();
-        hud.Tip_sprite = Many<UISprite>("Tip", 3);
-        hud.Panel_UI_for_SetFalse = Many<UIPanel>("Panel", 4);
+        SceneHud();
         town = Add<UI_dk_town>("UI_dk_town");
         town.Tag_button = Many<UIButton>("Tag", 8);
         town.Tag_button_label = Many<UILabel>("TagLabel", 8);

@@ -7,15 +7,6 @@ using Xunit;
 
 public class WorldTests : SceneTest
 {
-    /// <summary>The HUD as the "playing" scene holds it (its arrays wired).</summary>
-    static UI_fire Hud()
-    {
-        var hud = Obj("UI_fire", typeof(AudioSource), typeof(UI_fire)).GetComponent<UI_fire>();
-        hud.Tip_sprite = new[] { Add<UISprite>(), Add<UISprite>(), Add<UISprite>() };
-        hud.Panel_UI_for_SetFalse = new[] { Add<UIPanel>(), Add<UIPanel>(), Add<UIPanel>(), Add<UIPanel>() };
-        return hud;
-    }
-
     static T Button<T>(int num, Action<T, int> setNum) where T : MonoBehaviour
     {
         var b = Obj(typeof(T).Name + num, typeof(UIButton), typeof(TweenPosition), typeof(T)).GetComponent<T>();
@@ -71,7 +62,7 @@ public class WorldTests : SceneTest
     {
         Game_Items.Items_GameCoin = coins;
         Add<Game>();
-        UI_fire hud = Hud();
+        UI_fire hud = SceneHud();
         Add<UI_open>();
         hud.GameFrogRace_Scene = new GameObject("GameFrogRace_Scene");
         var race = Add<PlayGame_FrogRace>();
@@ -241,7 +232,7 @@ public class WorldTests : SceneTest
     void BuildPlaying()
     {
         Add<Game>();
-        Hud();
+        SceneHud();
         Tank();
         tomb = new GameObject("Tombstone_FeederTask_00006");
         Add<SpecificObject_all>().Tombstone_FeederTask_00006 = tomb;
@@ -712,7 +703,7 @@ public class WorldTests : SceneTest
         PlayerPrefs.SetFloat("Game_timer", 3725);
         PlayerPrefs.SetFloat("Save_timer", 60);
         Add<Game>();
-        UI_fire hud = Hud();
+        UI_fire hud = SceneHud();
         UI_2Jdk_AboutApp info = About(99), bgmOff = About(7), bgmOn = About(8), save = About(2);
         OpenSettings();
         Assert.Contains("游戏时间：01:02:05", info.label_text1.text);
