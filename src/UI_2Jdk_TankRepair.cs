@@ -28,8 +28,8 @@ public class UI_2Jdk_TankRepair : MonoBehaviour
 	
 	void LateUpdate () 
 	{
-		// Only refreshes while the shop is open on UI_Num 1.
-		if(UI_fire.UI_open == true&&UI_fire.UI_Num == 1)
+		// Refreshes whenever the menu is open: the repair kit's screens read these prices too.
+		if(UI_fire.UI_open == true)
 		{
 			label_name[0].text = Game.Player_zhupao_Name;
 			label_name[1].text = Game.Player_fupao_Name;

@@ -228,10 +228,11 @@ public class MenuItemsTests : MenuScene
     public void ARepairKitRestoresADamagedPartAndIsSpent()
     {
         PlayerPrefs.SetInt("Town_Save_Lado", 1);
-        PlayerPrefs.SetInt("Zhupao1_Naijiu", 40);
-        PlayerPrefs.SetInt("Items_repairkit", 1);
+        PlayerPrefs.SetInt("Fupao1_Naijiu", 35);
+        PlayerPrefs.SetInt("Items_repairkit", 2);
         BuildBag();
         Add<Player_Zhupao>();
+        Add<Player_Fupao>();
         var shop = Add<UI_2Jdk_TankRepair>();
         shop.label_name = shop.label_Naijiu = shop.label_Repair = Many<UILabel>(5); shop.icon = Many<UISprite>(5);
         var kit = Add<UI_3Jdk_Repairkit>();
@@ -242,24 +243,23 @@ public class MenuItemsTests : MenuScene
         var fix2 = Obj("Repair2", typeof(UIButton), typeof(UI_3Jdk_Repairkit_button));
         fix2.GetComponent<UI_3Jdk_Repairkit_button>().Num = 2;
         OpenBag();
-        UI_fire.UI_Num = 1;
         Click(Slot(14));
         Frames(1);
         Assert.True(Click(use));
         Assert.True(UI_3Jdk_Repairkit.on);
         Frames(2);
-        Assert.Equal("40/100", kit.label_Naijiu[0].text);
-        Assert.Equal("360（使用修理包）", kit.label_Repair[0].text);
-        Assert.False(Click(fix2));
+        Assert.Equal("35/100", kit.label_Naijiu[1].text);
+        Assert.Equal("195（使用修理包）", kit.label_Repair[1].text);
+        Assert.False(Click(fix1));
 
-        Assert.True(Click(fix1));
-        Assert.Equal(100, Player_Zhupao.Zhupao1_Naijiu);
-        Assert.Equal(0, Game_Items.Items_repairkit);
+        Assert.True(Click(fix2));
+        Assert.Equal(100, Player_Fupao.Fupao1_Naijiu);
+        Assert.Equal(1, Game_Items.Items_repairkit);
         Assert.False(UI_3Jdk_Repairkit.on);
         Frames(3);
-        Assert.Equal(100, PlayerPrefs.GetInt("Zhupao1_Naijiu"));
-        Assert.Equal("无损坏", kit.label_Repair[0].text);
-        Assert.False(fix1.GetComponent<UIButton>().isEnabled);
+        Assert.Equal(100, PlayerPrefs.GetInt("Fupao1_Naijiu"));
+        Assert.Equal("无损坏", kit.label_Repair[1].text);
+        Assert.False(fix2.GetComponent<UIButton>().isEnabled);
         NoErrors();
     }
 }
