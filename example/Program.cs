@@ -33,11 +33,6 @@ static class Program
         UICamera.Click(start.gameObject);
         Host.RunUntil(() => Host.SceneName == "playing");
 
-        // The map's part (no map loader is in the scripts): the player stands at the map's exit point
-        // in the field, where the turret aims on its own.
-        Host.Frames(1);
-        Game.OutDian_on = true;
-
         // The fight: auto-fire on, as the secondary gun's auto button does.
         UICamera.Click(GameObject.Find("Button_Auto"));
         int playerHp = -1, enemyHp = -1, gold = Game.Gold, exp = Player_1.Hunter_exp;

@@ -3,8 +3,9 @@ using UnityEngine;
 /// <summary>
 /// Central game state. One instance lives in the main scene "playing". It loads the saved counters
 /// and flags in Awake (before any Start reads them), resets the session state, and every frame
-/// counts down the boss respawn timers, adds play time, applies pause and bullet time, and tracks
-/// the locked target. It saves what it owns (Gold, Game_timer, boss timers) every 3 seconds.
+/// counts down the boss respawn timers, adds play time, follows day and night, carries out a
+/// transfer to an exit point, applies pause and bullet time, and tracks the locked target. It saves
+/// what it owns (Gold, Game_timer, boss timers) every 3 seconds.
 /// </summary>
 public class Game : MonoBehaviour {
 
@@ -265,7 +266,7 @@ public class Game : MonoBehaviour {
 	public static bool OutDian_on;
 	public static bool ToOutDian_Off;
 	public static int Nuoa_on;
-	// 地图 (nothing in src sets these; the map or test that needs them does)
+	// 地图 (Update sets InNight_on; nothing in src sets the other flags: they are the maps' part)
 	public static bool InNight_on;
 	public static bool InSide_on;
 	public static bool Safe_on;
@@ -409,7 +410,8 @@ public class Game : MonoBehaviour {
 		InTown = false;
 		InLift_on = false;
 		PlayGame_on = false;
-		OutDian_on = false;
+		// A scene starts with the player in place.
+		OutDian_on = true;
 		ToOutDian_Off = false;
 		Nuoa_on = 0;
 		// A load restarts in the tank.
@@ -437,6 +439,20 @@ public class Game : MonoBehaviour {
 		Boss_Ufo_Timer = CountDown(Boss_Ufo_Timer);
 		Boss_gemasiTank_Timer = CountDown(Boss_gemasiTank_Timer);
 		Game_timer += Time.deltaTime;
+		// 昼夜: a day is 3600 s of game time; its second half is night.
+		InNight_on = Game_timer % 3600f >= 1800f;
+
+		// 传送: the one in control (tagged "Player") goes to the exit point "OutDian_" + OutDian_Num;
+		// an exit point that the scene lacks leaves it where it stands.
+		if (!OutDian_on) {
+			GameObject player_obj = GameObject.FindWithTag("Player");
+			GameObject outDian_obj = GameObject.Find("OutDian_" + OutDian_Num);
+			if (player_obj != null && outDian_obj != null) {
+				player_obj.transform.position = outDian_obj.transform.position;
+			}
+			OutDian_on = true;
+			InLift_on = UI_Town_Num == 30;
+		}
 
 		// 暂停 / 子弹时间: Stop wins; bullet time runs on unscaled time so it ends on its own.
 		if (BulletTime_on) {

@@ -64,6 +64,12 @@ public abstract class SceneTest
     /// <summary>The HUD as the "playing" scene holds it, with its music source.</summary>
     protected static UI_fire SceneHud() { return Obj("UI_fire", typeof(AudioSource), typeof(UI_fire)).GetComponent<UI_fire>(); }
 
+    /// <summary>The player's tank, bare of its parts' objects.</summary>
+    protected static Player Tank()
+    {
+        return Obj("Player", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(AudioSource), typeof(Player)).GetComponent<Player>();
+    }
+
     protected static bool Click(GameObject go) { return UICamera.Click(go); }
     protected static bool Click(Component c) { return UICamera.Click(c.gameObject); }
     protected static void Frames(int n) { Host.Frames(n); }

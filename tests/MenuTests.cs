@@ -355,6 +355,9 @@ public class MenuTravelTests : MenuScene
     {
         PlayerPrefs.SetInt("Town_Save_Beaubourg", 1);
         PlayerPrefs.SetInt("Items_chuanzhenNeed", 2);
+        var tank = Tank();
+        var exit = Obj("OutDian_15");
+        exit.transform.position = new Vector3(40, 25, 0);
         BuildFax();
         Assert.Equal("波布镇", beaubourg.label_name.text);
         Assert.Equal("聚合电池 （2）", beaubourg.label_need.text);
@@ -362,6 +365,8 @@ public class MenuTravelTests : MenuScene
         Assert.Equal(7, Game.UI_Town_Num);
         Assert.Equal(7, Game.Town_Num_tank);
         Assert.True(Game.InTown);
+        Frames(1);
+        Assert.Equal(exit.transform.position, tank.transform.position);
         Assert.False(UI_fire.UI_open);
         Assert.False(UI_2Jdk.on);
         Assert.Equal(1, Game_Items.Items_chuanzhenNeed);

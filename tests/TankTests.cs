@@ -152,7 +152,7 @@ public class TankTests : SceneTest
     }
 
     /// <summary>The tank with its turret, muzzle, sight box and shells, and an enemy tank ahead of it.</summary>
-    protected void BuildFight(float enemyY = 8)
+    protected void BuildFight(float enemyY = 8, float enemyX = 0)
     {
         BuildTank();
         GameObject turret = Child(tank.gameObject, "Paotai", Vector3.zero);
@@ -180,7 +180,7 @@ public class TankTests : SceneTest
 
         enemy = Obj("Npc_tank_1", typeof(CircleCollider2D));
         enemy.tag = "Npc";
-        enemy.transform.position = new Vector3(0, enemyY, 0);
+        enemy.transform.position = new Vector3(enemyX, enemyY, 0);
         GameObject eTurret = Child(enemy, "Paotai", Vector3.zero);
         npc = enemy.AddComponent<Npc_tank_1>();
         npc.Paotai_rot = eTurret;
@@ -210,7 +210,7 @@ public class TankTests : SceneTest
     [Fact]
     public void LockedEnemyIsShotAndItsHpFallsByTheRolledAttack()
     {
-        BuildFight();
+        BuildFight(6.13f, 5.14f); // 8 units away, 40 degrees right of the hull
         var sniper = Obj("Button_Sniper", typeof(UIButton), typeof(UI_button_Sniper));
         UI_button_skill gun = SkillButton(2), fupao = SkillButton(3), se = SkillButton(4);
         Frames(5);
@@ -219,7 +219,12 @@ public class TankTests : SceneTest
         Assert.True(Click(sniper));
         enemy.SendMessage("OnMouseDown");
         Assert.Equal(enemy.name, "Npc_" + Game.Tag_npcTag_ID);
+        Assert.False(Player.InSeeRot_on);            // the turret is not on it yet: the SE holds fire
+        Assert.False(Click(se));
 
+        Frames(100);
+        Assert.Equal(0f, tank.transform.eulerAngles.z, 1);
+        Assert.InRange(tank.Paotai_rot.transform.eulerAngles.z, 315, 335); // the turret turned right to it
         Assert.True(Click(gun));
         Assert.True(Host.RunUntil(() => UI_fire.Npc_Hp_bar_Hp > 0, 100));
         Assert.True(FromRoll(6000 - UI_fire.Npc_Hp_bar_Hp, 920));
@@ -281,7 +286,7 @@ public class TankTests : SceneTest
     public void WithoutALockTheSecondaryGunTracksTheNearestEnemyInRange()
     {
         BuildFight(30);
-        UI_button_skill fupao = SkillButton(3), se = SkillButton(4);
+        UI_button_skill fupao = SkillButton(3);
         Frames(5);
         Assert.False(Player.Autoing);
         Assert.True(Click(fupao));
@@ -294,10 +299,6 @@ public class TankTests : SceneTest
         Assert.Equal(enemy.name, "Npc_" + Game.Tag_npcTrack_ID);
         Assert.True(FromRoll(6000 - UI_fire.Npc_Hp_bar_Hp, Player.Atk_Fupao_bullet));
         Assert.True(Player_Fupao.Fupao1_Bullet < 560);
-        Assert.False(Player.InSeeRot_on);            // off the turret's line: the SE holds fire
-        Assert.False(Click(se));
-        Frames(5);
-        Assert.Equal(1, Player_SE.Se1_Bullet);
         NoErrors();
     }
 

@@ -47,11 +47,6 @@ public class WorldTests : SceneTest
         return p;
     }
 
-    static Player Tank()
-    {
-        return Obj("Player", typeof(Rigidbody2D), typeof(AudioSource), typeof(Player)).GetComponent<Player>();
-    }
-
     // ---------------------------------------------------------------- 27 frog race
 
     UI_PlayGame_FrogRace_button start;
@@ -279,28 +274,35 @@ public class WorldTests : SceneTest
     public void Lift_FloorButtonRunsTheLiftAndExitTakesThePlayerThere()
     {
         Add<Game>();
+        var tank = Tank();
+        var gate = Trigger(10, 0, typeof(BoxCollider2D), typeof(PlayerInTown)).GetComponent<PlayerInTown>();
+        gate.Town_Num = 30; gate.OutDian_Num = 69; gate.TownOrScene = 1;
+        At(50, 0).name = "OutDian_69";
+        var floor = At(80, -20);
+        floor.name = "OutDian_71";
         UI_Scene_Lift panel = Button<UI_Scene_Lift>(0, (b, n) => b.Num = n), f1 = Button<UI_Scene_Lift>(1, (b, n) => b.Num = n),
-            f3 = Button<UI_Scene_Lift>(3, (b, n) => b.Num = n), exit = Button<UI_Scene_Lift>(100, (b, n) => b.Num = n);
+            f2 = Button<UI_Scene_Lift>(2, (b, n) => b.Num = n), exit = Button<UI_Scene_Lift>(100, (b, n) => b.Num = n);
         var lift = Obj("Map_NewGrey_Lift", typeof(AudioSource), typeof(Map_NewGrey_Lift)).GetComponent<Map_NewGrey_Lift>();
-        Frames(1);
-        Game.UI_Town_Num = 30; // the player stands in the lift of map 30 (the map sets these)
-        Game.InLift_on = true;
-        Frames(1);
+        Frames(160); // the gate waits 3 s after the scene starts
+        Assert.False(panel.UI_inlift.gameObject.activeSelf);
+        tank.transform.position = gate.transform.position; // the tank drives into the gate
+        Frames(2);
+        Assert.Equal(50f, tank.transform.position.x);
         Assert.True(panel.UI_inlift.gameObject.activeSelf);
         Assert.False(Enabled(f1)); // the floor it is on
-        Assert.Equal("-2F", f3.label_text.text);
-        Assert.True(Click(f3));
+        Assert.Equal("-1F", f2.label_text.text);
+        Assert.True(Click(f2));
         Frames(1);
         Assert.Equal("NewGrey_lift_lightbian_on", lift.lightbian1.state);
         Assert.False(Click(exit));
         Frames(150);
         Assert.Equal("NewGrey_lift_lightbian_off", lift.lightbian1.state);
-        Assert.False(Enabled(f3));
+        Assert.False(Enabled(f2));
         Assert.True(Click(exit));
-        Assert.Equal(32, Game.UI_Town_Num);
-        Assert.Equal(72, Game.OutDian_Num);
+        Assert.Equal(31, Game.UI_Town_Num);
         Assert.True(Game.InTown && UI_fire.To_on);
         Frames(1);
+        Assert.Equal(floor.transform.position, tank.transform.position);
         Assert.False(panel.UI_inlift.gameObject.activeSelf);
         NoErrors();
     }
@@ -521,11 +523,14 @@ public class WorldTests : SceneTest
                 Assert.True(calm == null && stormy != null);
                 break;
             case "Map_MeteoriteCrater":
+                PlayerPrefs.SetFloat("Game_timer", 1799); // the saved clock, a second before night
+                Add<Game>();
                 var crater = Add<Map_MeteoriteCrater>();
-                Game.InNight_on = true;
-                Frames(2);
+                Frames(40);
+                Assert.Equal("", crater.MeteoriteCrater_red.state);
+                Frames(60);
                 Assert.Equal("MeteoriteCrater_on", crater.MeteoriteCrater_red.state);
-                Game.InNight_on = false;
+                UI_2Jdk_Hotel.Hotel(2); // a night's sleep at the inn: 1800 s
                 Frames(52);
                 Assert.Equal("MeteoriteCrater_off", crater.MeteoriteCrater_red.state);
                 break;

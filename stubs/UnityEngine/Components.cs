@@ -21,7 +21,8 @@ namespace UnityEngine
         internal virtual Vector2 Extents { get { return Vector2.zero; } }
         internal virtual bool Round { get { return false; } }
 
-        // Circles by radius, boxes as axis-aligned rectangles, both scaled with their object.
+        // Circles by radius, boxes as rectangles, both scaled with their object; a box turns with its
+        // object against a circle, two boxes are compared axis-aligned.
         internal bool Overlaps(Collider2D o)
         {
             Vector3 d = transform.position - o.transform.position;
@@ -29,9 +30,9 @@ namespace UnityEngine
             if (Round && o.Round) return d.x * d.x + d.y * d.y <= (a.x + b.x) * (a.x + b.x);
             if (!Round && !o.Round) return Math.Abs(d.x) <= a.x + b.x && Math.Abs(d.y) <= a.y + b.y;
             Collider2D circle = Round ? this : o, box = Round ? o : this;
-            Vector3 c = circle.transform.position, p = box.transform.position;
+            Vector3 c = Quaternion.Inverse(box.transform.rotation) * (circle.transform.position - box.transform.position);
             Vector2 e = box.Extents;
-            float nx = Math.Max(p.x - e.x, Math.Min(c.x, p.x + e.x)), ny = Math.Max(p.y - e.y, Math.Min(c.y, p.y + e.y));
+            float nx = Math.Max(-e.x, Math.Min(c.x, e.x)), ny = Math.Max(-e.y, Math.Min(c.y, e.y));
             float r = circle.Extents.x;
             return (c.x - nx) * (c.x - nx) + (c.y - ny) * (c.y - ny) <= r * r;
         }
