@@ -15,10 +15,9 @@ public class TankTests : SceneTest
         Obj("Main Camera", typeof(Camera)).tag = "MainCamera";
         foreach (Type t in new[] { typeof(Player_Zhupao), typeof(Player_Fupao), typeof(Player_SE), typeof(Player_Cpu), typeof(Player_Power), typeof(Player_Chassis), typeof(ZB_All) })
             Obj(t.Name, t);
-        GameObject go = Obj("Player_Tank", typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(AudioSource));
         track = Prefab("Map_TankTrack", typeof(Map_TankTrack));
         track.tag = "Track";
-        tank = go.AddComponent<Player>();
+        tank = Tank();
         tank.Effect_track = track;
     }
 
