@@ -40,6 +40,7 @@ public class Apc_Dog : MonoBehaviour {
     private float Say_timer;
     void Start () {
         Start_v3 = transform.position;
+        run_on_tag = Start_v3;
         Juli = 0.5f;
         // Int Random.Range gives 3 to 9 seconds; the same value times barks and roaming retargets.
         timer_temp = Random.Range(3, 10);

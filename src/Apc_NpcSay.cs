@@ -29,6 +29,7 @@ public class Apc_NpcSay : MonoBehaviour
 	private void Start()
 	{
 		Start_v3 = base.transform.position;
+		run_on_tag = Start_v3;
 		Waitting = false;
 		Near_on = false;
 		if (Tip_apc != null)

@@ -93,6 +93,7 @@ public class Npc_cow : MonoBehaviour {
 		See_Num = 13;
 
 		Start_v3 = transform.position;
+		run_on_tag = Start_v3;
 
 		// The z value from -100 to 99 is divided by 100 and written straight into the quaternion's
 		// z component, not into an Euler angle, so each cow starts with a small random tilt.
