@@ -352,13 +352,14 @@ public class Apc_Louis : MonoBehaviour {
 				}else{
 					Tank_rot_z = Tank_rot_z + 90;
 				}
+				Tank_rot_z_temp = Tank_rot_z;
 				//距离判断
 				if (toNpc_V3 > See_Num) {
 					Firing = false;
 					RD_on = false;
 					Move = true;
 				} 
-				if (toNpc_V3 > See_Num / 2 && toNpc_V3 <= See_Num) {
+				if (toNpc_V3 > See_Num / 2f && toNpc_V3 <= See_Num) {
 					switch (Rot_temp) {
 					case 0:
 						Tank_rot_z = Tank_rot_z_temp + 30;
@@ -375,7 +376,7 @@ public class Apc_Louis : MonoBehaviour {
 						Move = true;
 					}
 				}
-				if (toNpc_V3 <= See_Num / 2 && toNpc_V3 > See_Num / 3) {
+				if (toNpc_V3 <= See_Num / 2f && toNpc_V3 > See_Num / 3f) {
 					switch (Rot_temp) {
 					case 0:
 						Tank_rot_z = Tank_rot_z_temp + 60;
@@ -395,7 +396,7 @@ public class Apc_Louis : MonoBehaviour {
 						RD_on = true;
 					}
 				}
-				if (toNpc_V3 <= See_Num / 3 && toNpc_V3 > See_Num / 4) {
+				if (toNpc_V3 <= See_Num / 3f && toNpc_V3 > See_Num / 4f) {
 					switch (Rot_temp) {
 					case 0:
 						Tank_rot_z = Tank_rot_z_temp + 100;
@@ -414,7 +415,7 @@ public class Apc_Louis : MonoBehaviour {
 						RD_on = true;
 					}
 				}
-				if (toNpc_V3 <= See_Num / 4) {
+				if (toNpc_V3 <= See_Num / 4f) {
 					switch (Rot_temp) {
 					case 0:
 						Tank_rot_z = Tank_rot_z_temp;
