@@ -25,6 +25,43 @@ public class Apc_NpcSay : MonoBehaviour
 	private bool Near_on;
 	private float toPlayer_V3;
 	private Vector3 Behit_num_v3;
+	private Renderer[] hiddenRenderers;
+	private Collider2D[] hiddenColliders;
+
+	// Hides the NPC without deactivating it, so LateUpdate keeps running and can show it again.
+	private void SetHidden(bool hide)
+	{
+		if (hide == (hiddenRenderers != null))
+		{
+			return;
+		}
+		if (hide)
+		{
+			hiddenRenderers = Array.FindAll(GetComponentsInChildren<Renderer>(true), r => r.enabled);
+			hiddenColliders = Array.FindAll(GetComponentsInChildren<Collider2D>(true), c => c.enabled);
+			foreach (Renderer r in hiddenRenderers)
+			{
+				r.enabled = false;
+			}
+			foreach (Collider2D c in hiddenColliders)
+			{
+				c.enabled = false;
+			}
+		}
+		else
+		{
+			foreach (Renderer r in hiddenRenderers)
+			{
+				r.enabled = true;
+			}
+			foreach (Collider2D c in hiddenColliders)
+			{
+				c.enabled = true;
+			}
+			hiddenRenderers = null;
+			hiddenColliders = null;
+		}
+	}
 
 	private void Start()
 	{
@@ -48,11 +85,12 @@ public class Apc_NpcSay : MonoBehaviour
 		{
 			if (Game_Task.Task_Main_ID < minTask_Num || Game_Task.Task_Main_ID > maxTask_Num)
 			{
-				base.gameObject.SetActive(false);
+				SetHidden(true);
 			}
 			if (Game_Task.Task_Main_ID >= minTask_Num && Game_Task.Task_Main_ID <= maxTask_Num)
 			{
 				base.gameObject.SetActive(true);
+				SetHidden(false);
 			}
 			// thisTask_Num is static and shared by every NPC, so only the NPC whose number matches
 			// shows its tip marker.
@@ -73,11 +111,12 @@ public class Apc_NpcSay : MonoBehaviour
 			// 5.
 			if (FeederTask_Num < minFeederTask_Num - 1 || FeederTask_Num > maxFeederTask_Num)
 			{
-				base.gameObject.SetActive(false);
+				SetHidden(true);
 			}
 			if (FeederTask_Num >= minFeederTask_Num - 1 && FeederTask_Num <= maxFeederTask_Num)
 			{
 				base.gameObject.SetActive(true);
+				SetHidden(false);
 			}
 		}
 		// This is the distance in the x/y plane only; z is ignored.

@@ -583,7 +583,11 @@ public class MenuStoryTests : MenuScene
         PlayerPrefs.SetInt("TaskKill_tank_1", 2);
         BuildStory();
         var tasks = PageButton(4);
+        var luka = Obj("Apc_npc3", typeof(SpriteRenderer), typeof(Apc_NpcSay));
+        luka.GetComponent<Apc_NpcSay>().minTask_Num = 11;
+        luka.GetComponent<Apc_NpcSay>().maxTask_Num = 20;
         Frames(2);
+        Assert.False(luka.activeSelf && luka.GetComponent<SpriteRenderer>().enabled);
         Assert.Equal("希尔德胡德的重甲坦克", Game_Task.Task_Main_name);
         Click(openButton);
         Click(tasks);
@@ -593,6 +597,7 @@ public class MenuStoryTests : MenuScene
         Frames(2);
         Assert.Equal(11, Game_Task.Task_Main_ID);
         Assert.Equal(11, PlayerPrefs.GetInt("Task_Main_ID"));
+        Assert.True(luka.activeSelf && luka.GetComponent<SpriteRenderer>().enabled);
         Assert.Equal("帮助卢卡修复卫星地图", Entry(1).label_name.text);
         NoErrors();
     }

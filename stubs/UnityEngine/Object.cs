@@ -193,6 +193,12 @@ namespace UnityEngine
             foreach (Component c in components) if (c is T && !c.destroyed) list.Add(c as T);
             return list.ToArray();
         }
+        public T[] GetComponentsInChildren<T>(bool includeInactive) where T : class
+        {
+            var list = new List<T>();
+            foreach (GameObject go in Tree()) if (includeInactive || go.activeInHierarchy) list.AddRange(go.GetComponents<T>());
+            return list.ToArray();
+        }
 
         /// <summary>Calls the named message (public or private) on every script of this object, as the engine does.</summary>
         public void SendMessage(string methodName, object value = null)
@@ -230,6 +236,7 @@ namespace UnityEngine
         public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
         public T GetComponentInChildren<T>() where T : class { return gameObject.GetComponentInChildren<T>(); }
         public T[] GetComponents<T>() where T : class { return gameObject.GetComponents<T>(); }
+        public T[] GetComponentsInChildren<T>(bool includeInactive) where T : class { return gameObject.GetComponentsInChildren<T>(includeInactive); }
         public bool CompareTag(string t) { return gameObject.tag == t; }
         public void SendMessage(string methodName, object value = null) { gameObject.SendMessage(methodName, value); }
         internal virtual void ResetState() { destroyed = false; }
