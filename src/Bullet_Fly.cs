@@ -23,6 +23,7 @@ public class Bullet_Fly : MonoBehaviour {
 
 	public int Boom_on;
 	private bool Hit_on;
+	private bool Hit_done;
 
 	public int Bullet_SpecialSkill_Num;
 
@@ -162,8 +163,9 @@ public class Bullet_Fly : MonoBehaviour {
 
 		// This can run in the same step as the timeout branch, in which case the explosion and the
 		// follow-ups are spawned a second time.
-		if (Hit_on) 
+		if (Hit_on && !Hit_done) 
 		{
+			Hit_done = true;
 			Destroy (gameObject);
 			Instantiate (Effect_baozha, transform.position, transform.rotation);
 			switch (Bullet_SpecialSkill_Num) 
