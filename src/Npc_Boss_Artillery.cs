@@ -96,6 +96,7 @@ public class Npc_Boss_Artillery : MonoBehaviour
     public GameObject Time_tip;
     // 通用npc追踪标记
     int MyTag_npc_ID;
+    string My_tag;
     int Tag_Apc_ID;
     Vector3 Tag_V3;
     float Tag_Apc_ID_ReTurn_Timer;
@@ -137,6 +138,7 @@ public class Npc_Boss_Artillery : MonoBehaviour
         Game.Tag_npc_ID++;
         MyTag_npc_ID = Game.Tag_npc_ID;
         gameObject.name = "Npc_" + MyTag_npc_ID;
+        My_tag = gameObject.tag;
         // A random start staggers the first retarget, so bosses spawned together do not switch at
         // the same moment.
         Tag_Apc_ID_ReTurn_Timer = Random.Range(0, 10);
@@ -182,6 +184,8 @@ public class Npc_Boss_Artillery : MonoBehaviour
                 Npc_Boss_Artillery_power.ReLife_4 = true;
                 Npc_Boss_Artillery_power.ReLife_5 = true;
                 Npc_Boss_Artillery_power.ReLife_6 = true;
+                Hp = Hp_max;
+                gameObject.tag = My_tag;
             }
             Time_tip.GetComponent<TextMesh>().text = "";
         }

@@ -358,6 +358,23 @@ public class BossTests : FieldTest
     }
 
     [Fact]
+    public void ArtilleryComesBackWholeWhenItsRepairEnds()
+    {
+        Field();
+        var boss = Enemy<Npc_Boss_Artillery>();
+        Frames(5);
+        ShootDown(boss, 400);
+        Assert.Equal(2000, Game.Gold);
+        Host.FrameTime = 60;
+        try { Frames(62); } finally { Host.FrameTime = 0.02f; }
+        Frames(2);
+        Assert.Equal(0, Game.Boss_Artillery_Timer);
+        Assert.Equal("Npc", boss.tag);
+        Assert.Equal(2000, Game.Gold);
+        Assert.Equal(1, Game.Kill_Boss_Artillery);
+    }
+
+    [Fact]
     public void BossStaysAwayWhileItsRespawnTimerRuns()
     {
         PlayerPrefs.SetFloat("Boss_StarAnt_Timer", 2);
