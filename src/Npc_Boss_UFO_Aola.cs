@@ -272,7 +272,7 @@ public class Npc_Boss_UFO_Aola : MonoBehaviour
             // While airborne, or when farther than the current claim and not already released, it
             // gives up the slot. It resets only once per release, so it does not keep wiping other
             // NPCs' claims.
-            if (toPlayer_V3 > Game.near_Npc_v3 && !toPlayer_Near_retrun || Sky_on)
+            if ((toPlayer_V3 > Game.near_Npc_v3 || Sky_on) && !toPlayer_Near_retrun)
             {
                 Game.near_Npc_v3 = 100000000;
                 toPlayer_Near_retrun = true;
