@@ -589,7 +589,7 @@ void FixedUpdate()
 					Instantiate (Bullet_se_2, Hitdian_se_2.transform.position, Hitdian_se_2.transform.rotation);
 					Instantiate (Bullet_se_2, Hitdian_se_3.transform.position, Hitdian_se_3.transform.rotation);
 					Instantiate (Bullet_se_2, Hitdian_se_4.transform.position, Hitdian_se_4.transform.rotation);
-					Bullet_se_2.GetComponent<Bullet_Track>().NpcStart_ID = Tag_Apc_ID;
+					Bullet_se_3.GetComponent<Bullet_Track>().NpcStart_ID = Tag_Apc_ID;
 					Instantiate (Bullet_se_3, Hitdian_se_1.transform.position, Hitdian_se_1.transform.rotation);
 					Instantiate (Bullet_se_3, Hitdian_se_2.transform.position, Hitdian_se_2.transform.rotation);
 					Instantiate (Bullet_se_3, Hitdian_se_3.transform.position, Hitdian_se_3.transform.rotation);
