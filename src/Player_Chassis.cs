@@ -422,6 +422,7 @@ public class Player_Chassis : MonoBehaviour {
 			// Chassis1_TX, which is display text only.
 			Player.Crit_temp_chassis=20;
 			Player.Atk_temp_chassis=0;
+			Player.Immune_def_on=false;
 
 			// Usage time, experience and levelling advance only while Game.User_Num is 0.
 			// Otherwise the stored values are only shown, not changed.
@@ -469,6 +470,7 @@ public class Player_Chassis : MonoBehaviour {
 			Game.Player_chassis_TX=Chassis2_TX;
 			Player.Crit_temp_chassis=20;
 			Player.Atk_temp_chassis=50;
+			Player.Immune_def_on=false;
 			
 			if(Game.User_Num==0)
 			{
@@ -501,6 +503,7 @@ public class Player_Chassis : MonoBehaviour {
 			Game.Player_chassis_TX=Chassis3_TX;
 			Player.Crit_temp_chassis=5;
 			Player.Atk_temp_chassis=0;
+			Player.Immune_def_on=false;
 			
 			if(Game.User_Num==0)
 			{
@@ -533,6 +536,7 @@ public class Player_Chassis : MonoBehaviour {
 			Game.Player_chassis_TX=Chassis4_TX;
 			Player.Crit_temp_chassis=50;
 			Player.Atk_temp_chassis=0;
+			Player.Immune_def_on=false;
 			
 			if(Game.User_Num==0)
 			{
@@ -565,6 +569,7 @@ public class Player_Chassis : MonoBehaviour {
 			Game.Player_chassis_TX=Chassis5_TX;
 			Player.Crit_temp_chassis=0;
 			Player.Atk_temp_chassis=0;
+			Player.Immune_def_on=false;
 			
 			if(Game.User_Num==0)
 			{
@@ -597,6 +602,7 @@ public class Player_Chassis : MonoBehaviour {
 			Game.Player_chassis_TX=Chassis6_TX;
 			Player.Crit_temp_chassis=30;
 			Player.Atk_temp_chassis=80;
+			Player.Immune_def_on=false;
 			
 			if(Game.User_Num==0)
 			{
@@ -627,7 +633,7 @@ public class Player_Chassis : MonoBehaviour {
 			Game.Player_chassis_TX=Chassis7_TX;
 			Player.Crit_temp_chassis=0;
 			Player.Atk_temp_chassis=0;
-			// Only this case sets Immune_def_on; none of the other cases write it.
+			// Only this case sets Immune_def_on to true; the other cases clear it.
 			Player.Immune_def_on=true;
 			
 			if(Game.User_Num==0)

@@ -449,6 +449,7 @@ public class Player_Power : MonoBehaviour {
 		
 		// Stats are reassigned every frame, so later changes to the PowerN fields show at once
 		// without needing ReTurn.
+		Player.Immune_move_on = false;
 		switch(Power_Num){
 			
 		case 0:
@@ -553,8 +554,7 @@ public class Player_Power : MonoBehaviour {
 			Game.Player_power_Naijiu 	= Power7_Naijiu;
 			Game.Player_power_Weight 	= Power7_Weight;
 
-			// Only engine 7 turns this immunity on, and it is never cleared here when another
-			// engine is chosen.
+			// Only engine 7 turns this immunity on; it is cleared above for the others.
 			Player.Immune_move_on 		= true;
 			
 			if(Power7_Naijiu > 0){ Game.Player_power_OK = true; }
