@@ -124,6 +124,7 @@ public class UI_loading : MonoBehaviour {
                 SetLoadingPercentage(displayProgress);
                 yield return new WaitForEndOfFrame();
             }
+            yield return null;
         }
 
         // The last 90 to 100 steps are simulated, so at 60 fps the final stretch takes about a

@@ -114,7 +114,7 @@ namespace UnityEngine
     {
         internal string scene;
         float done;
-        public float progress { get { if (done < 0.9f) done = Math.Min(0.9f, done + 0.05f); return done; } }
+        public float progress { get { return done; } }
         public bool isDone { get; private set; }
         public bool allowSceneActivation = true;
         internal void Advance()
