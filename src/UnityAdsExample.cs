@@ -20,8 +20,8 @@ using UnityEngine.UI;
         // the result callback clears it.
         if (on&&Ads_on==false)
         {
-            ShowRewardedAd();
             Ads_on = true;
+            ShowRewardedAd();
         }
     }
     void OnGui()
@@ -31,8 +31,8 @@ using UnityEngine.UI;
     // Implement a function for showing a rewarded video ad:
     public void ShowRewardedAd()
     {
-       // When no ad is ready nothing happens and on stays true, so Update will not retry until
-       // Ads_on is cleared elsewhere.
+       // When no ad is ready nothing is shown and on stays true; Ads_on is cleared so Update
+       // retries on a later frame.
        if (Advertisement.IsReady("rewardedVideo"))
         {
         var options = new ShowOptions { resultCallback = HandleShowResult };
@@ -42,6 +42,7 @@ using UnityEngine.UI;
     } 
         else
         {
+            Ads_on = false;
         }
 }
     
