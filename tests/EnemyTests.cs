@@ -1,4 +1,4 @@
-// Jobs 6 and 7: enemies see the player, chase, fire, take the player's shells, die and pay out once;
+// Enemies see the player, chase, fire, take the player's shells, die and pay out once;
 // bosses pay out, start their respawn timer and mark the bounty that the board then pays once.
 using System;
 using UnityEngine;

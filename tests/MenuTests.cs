@@ -1,4 +1,4 @@
-// Jobs 19-26: item bag, repair kit, codes, fast travel, tasks, dialogue, hunter status, HUD.
+// Item bag, repair kit, codes, fast travel, tasks, dialogue, hunter status, HUD.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -223,7 +223,7 @@ public class MenuItemsTests : MenuScene
         NoErrors();
     }
 
-    // Job 20: the kit is used from the bag in town, where the repair prices are worked out.
+    // The kit is used from the bag in town, where the repair prices are worked out.
     [Fact]
     public void ARepairKitRestoresADamagedPartAndIsSpent()
     {
@@ -525,7 +525,7 @@ public class MenuStoryTests : MenuScene
         return npc;
     }
 
-    // Job 23: the girl's side task 8 is accepted, listed with its tip, and pays when the milk is brought.
+    // The girl's side task 8 is accepted, listed with its tip, and pays when the milk is brought.
     [Fact]
     public void ASideTaskStartsIsListedAndPaysItsReward()
     {
@@ -617,7 +617,7 @@ public class MenuStoryTests : MenuScene
         Assert.True(open.Apc_obj.activeSelf);
     }
 
-    // Job 24: a trigger opens its dialogue once; the lines run in turn and the choice decides the task.
+    // A trigger opens its dialogue once; the lines run in turn and the choice decides the task.
     [Fact]
     public void ATriggerOpensItsDialogueOnceAndTheChoiceStartsATask()
     {
@@ -742,7 +742,7 @@ public class MenuHunterTests : MenuScene
         Frames(3);
     }
 
-    // Job 25: 300 kills + 2 bosses against 1 game over and level 4 rate 500/1000 = 0.5.
+    // 300 kills + 2 bosses against 1 game over and level 4 rate 500/1000 = 0.5.
     [Fact]
     public void StatusPageShowsTheHunterAndTheComputedRank()
     {

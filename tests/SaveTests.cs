@@ -1,4 +1,4 @@
-// Job 2: the saved game state is loaded at start, saved as play goes on and survives a new start.
+// The saved game state is loaded at start, saved as play goes on and survives a new start.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Jobs 3, 4 and 5: driving the tank, fighting with its weapons, and the parts' derived stats.
+// Driving the tank, fighting with its weapons, and the parts' derived stats.
 using System;
 using UnityEngine;
 using Xunit;
@@ -97,7 +97,7 @@ public class TankTests : SceneTest
         NoErrors();
     }
 
-    // ---- Job 5: tank parts and derived stats ----
+    // ---- Tank parts and derived stats ----
 
     [Fact]
     public void PartLevelsGiveStatsAndAllReTurnFollowsAChange()
@@ -128,7 +128,7 @@ public class TankTests : SceneTest
         NoErrors();
     }
 
-    // ---- Job 4: fighting ----
+    // ---- Fighting ----
 
     protected GameObject enemy, muzzle;
     protected Npc_tank_1 npc;

@@ -1,4 +1,4 @@
-// Jobs 8 (companions and team), 9 (on foot and back in the tank), 36 (special parts).
+// Companions and team, on foot and back in the tank, special parts.
 using System;
 using System.Linq;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Job 1: the title screen, its name entry and the loader.
+// The title screen, its name entry and the loader.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Jobs 10-18: the town menu and its shops (inn, repair, supply, reform, tank and on-foot item shops,
+// The town menu and its shops (inn, repair, supply, reform, tank and on-foot item shops,
 // exchange) and the garage equipment list.
 using System;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Jobs 27-35: frog race, reward video, purchase screen, death and revival, lifts and doors, dungeon
+// Frog race, reward video, purchase screen, death and revival, lifts and doors, dungeon
 // traps, world motion, map and settings, overload.
 using System;
 using UnityEngine;
