@@ -197,9 +197,8 @@ public class Npc_Boss_GeminiShark : MonoBehaviour {
         // Num 0 is the brown twin and any other value is the blue one. The blue twin's skill
         // timers start negative, so its first charge comes 4 s later and its first sweep 8 s
         // later, and the two twins do not act in step.
-        bool flag = Num == 0;
 		// 设定常规数值
-		if (flag)
+		if (Num == 0)
 		{
 			this.Name = "双子鲨-棕";
 			this.See_Num = 22;
@@ -290,22 +289,19 @@ public class Npc_Boss_GeminiShark : MonoBehaviour {
     // Update is called once per frame
     void LateUpdate()
     {
-		bool flag = Num == 0;
-		if (flag)
+		if (Num == 0)
 		{
 			// Each frame, this twin removes itself while the pair's cooldown is running or while
 			// its own kill flag is saved as 1. That stops a twin that is already dead from coming
 			// back after a reload.
-			bool flag2 = Game.Boss_GeminiShark_Timer > 0f || this.GeminiShark_1_DeadSave == 1;
-			if (flag2)
+			if (Game.Boss_GeminiShark_Timer > 0f || this.GeminiShark_1_DeadSave == 1)
 			{
 				UnityEngine.Object.Destroy(base.gameObject);
 			}
 		}
 		else
 		{
-			bool flag3 = Game.Boss_GeminiShark_Timer > 0f || this.GeminiShark_2_DeadSave == 1;
-			if (flag3)
+			if (Game.Boss_GeminiShark_Timer > 0f || this.GeminiShark_2_DeadSave == 1)
 			{
 				UnityEngine.Object.Destroy(base.gameObject);
 			}
@@ -502,8 +498,7 @@ public class Npc_Boss_GeminiShark : MonoBehaviour {
                 UI_3Jdk_Tip.Label_text = "获得 " + Game_Items.Items_seNeed_name;
                 Game_Items.Items_seNeed++;
 
-				bool flag3 = Num == 0;
-				if (flag3)
+				if (Num == 0)
 				{
 					this.GeminiShark_1_DeadSave = 1;
 					PlayerPrefs.SetInt("GeminiShark_1_DeadSave", this.GeminiShark_1_DeadSave);
