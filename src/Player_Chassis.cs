@@ -405,7 +405,8 @@ public class Player_Chassis : MonoBehaviour {
 		}
 
 		// Chassis_Num is 0-based, so case 0 maps to the Chassis1_* fields. Any index outside 0..6
-		// matches no case, and nothing is pushed to Game or Player that frame.
+		// matches no case, and nothing else is pushed to Game or Player that frame.
+		Player.Immune_def_on=false;
 		switch(Chassis_Num){
 		case 0:
 			Game.Player_chassis_Name=Chassis1_Name;
@@ -422,7 +423,6 @@ public class Player_Chassis : MonoBehaviour {
 			// Chassis1_TX, which is display text only.
 			Player.Crit_temp_chassis=20;
 			Player.Atk_temp_chassis=0;
-			Player.Immune_def_on=false;
 
 			// Usage time, experience and levelling advance only while Game.User_Num is 0.
 			// Otherwise the stored values are only shown, not changed.
@@ -470,7 +470,6 @@ public class Player_Chassis : MonoBehaviour {
 			Game.Player_chassis_TX=Chassis2_TX;
 			Player.Crit_temp_chassis=20;
 			Player.Atk_temp_chassis=50;
-			Player.Immune_def_on=false;
 			
 			if(Game.User_Num==0)
 			{
@@ -503,7 +502,6 @@ public class Player_Chassis : MonoBehaviour {
 			Game.Player_chassis_TX=Chassis3_TX;
 			Player.Crit_temp_chassis=5;
 			Player.Atk_temp_chassis=0;
-			Player.Immune_def_on=false;
 			
 			if(Game.User_Num==0)
 			{
@@ -536,7 +534,6 @@ public class Player_Chassis : MonoBehaviour {
 			Game.Player_chassis_TX=Chassis4_TX;
 			Player.Crit_temp_chassis=50;
 			Player.Atk_temp_chassis=0;
-			Player.Immune_def_on=false;
 			
 			if(Game.User_Num==0)
 			{
@@ -569,7 +566,6 @@ public class Player_Chassis : MonoBehaviour {
 			Game.Player_chassis_TX=Chassis5_TX;
 			Player.Crit_temp_chassis=0;
 			Player.Atk_temp_chassis=0;
-			Player.Immune_def_on=false;
 			
 			if(Game.User_Num==0)
 			{
@@ -602,7 +598,6 @@ public class Player_Chassis : MonoBehaviour {
 			Game.Player_chassis_TX=Chassis6_TX;
 			Player.Crit_temp_chassis=30;
 			Player.Atk_temp_chassis=80;
-			Player.Immune_def_on=false;
 			
 			if(Game.User_Num==0)
 			{
@@ -633,7 +628,7 @@ public class Player_Chassis : MonoBehaviour {
 			Game.Player_chassis_TX=Chassis7_TX;
 			Player.Crit_temp_chassis=0;
 			Player.Atk_temp_chassis=0;
-			// Only this case sets Immune_def_on to true; the other cases clear it.
+			// Only this case sets Immune_def_on to true; it is cleared above for the others.
 			Player.Immune_def_on=true;
 			
 			if(Game.User_Num==0)
