@@ -179,10 +179,9 @@ public class Npc_all : MonoBehaviour
 		case 19:
 			if(Npc_DesertCrocodile!=null)
 			{
-				// This writes to the AlarmRobot prefab itself, not to any instance, so the change
-				// affects every robot spawned afterwards. It also requires the AlarmRobot slot to
-				// be filled whenever id 19 is used.
-				Npc_AlarmRobot.GetComponent<Npc_AlarmRobot>().on=false;
+				// This writes to the AlarmRobot prefab itself, not to any instance: it switches
+				// off again the robots that Npc_Boss_Apostle9 switched on for its summons.
+				if(Npc_AlarmRobot!=null) {Npc_AlarmRobot.GetComponent<Npc_AlarmRobot>().on=false;}
 				Instantiate(Npc_DesertCrocodile, Npc_v3, Quaternion.identity);
 			}
 			break;

@@ -77,16 +77,16 @@ public class UI_2Jdk_TaskList : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Uses the static Num_ID, not Button_Num_ID, as the slot index, and resets it to 0 afterwards.
+	/// Uses Button_Num_ID as the slot index, as the entry itself does, and resets the selection
+	/// Num_ID to 0 afterwards.
 	/// </summary>
 	public static void AddButton(int Button_Num_ID, float obj_y, string Name, string Task_save)
 	{
-		// Remove then Substring reads the character that followed the removed one; the string
-		// shrinks by one unless the insert runs.
-		TaskList_on = TaskList_on.Remove(Num_ID,1);
-		if(TaskList_on.Substring(Num_ID, 1)=="0")
+		// A slot already at "1" has its button, so none is cloned again.
+		if(TaskList_on.Substring(Button_Num_ID, 1)=="0")
 		{
-			TaskList_on = TaskList_on.Insert(Num_ID, "1");
+			TaskList_on = TaskList_on.Remove(Button_Num_ID,1);
+			TaskList_on = TaskList_on.Insert(Button_Num_ID, "1");
 			// The template prefab is edited before cloning, so the clone inherits this ID, save
 			// key and label.
 			TaskList_button.GetComponent<UI_2Jdk_TaskList_button>().Num_ID=Button_Num_ID;

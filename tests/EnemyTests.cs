@@ -212,6 +212,24 @@ public class EnemyTests : FieldTest
         Assert.Equal(new Vector3(100, 100), ants[0].transform.position);
     }
 
+    // The crocodile's spawner needs no alarm robot in the list.
+    [Fact]
+    public void SpawnerMakesTheCrocodileWithNoAlarmRobotListed()
+    {
+        Field(300, 100);
+        var all = Add<Npc_all>();
+        all.Npc_Obj_temp = new GameObject[20];
+        all.Npc_Obj_temp[19] = Prefab("Crocodile", typeof(SpriteRenderer));
+        all.Npc_Obj_temp[19].tag = "Npc";
+        var spawner = Obj("Spawner", typeof(Npc_Instantiate));
+        spawner.GetComponent<Npc_Instantiate>().Npc_ID = 19;
+        spawner.transform.position = new Vector3(100, 100);
+        MovePlayer(169, 100);
+        Frames(60);
+        Assert.Single(Live<SpriteRenderer>());
+        NoErrors();
+    }
+
     [Fact]
     public void AmoebaSplitsInTwoAndOnlyTheWholeOneCountsAsAKill()
     {

@@ -576,6 +576,35 @@ public class MenuStoryTests : MenuScene
         NoErrors();
     }
 
+    // Finished while the list stays shut, the milk task is taken again and keeps its one entry.
+    [Fact]
+    public void ASideTaskTakenAgainKeepsOneEntry()
+    {
+        PlayerPrefs.SetInt("FeederTask_00005_Save", 9999);
+        PlayerPrefs.SetInt("FeederTask_00008_Save", 1);
+        PlayerPrefs.SetInt("Items_CowMilk", 5);
+        BuildStory();
+        Add<FeederTask_00005>();
+        Add<FeederTask_00008>();
+        var girl = Npc(21, "FeederTask_00008_Save");
+        Frames(2);
+        Assert.NotNull(Entry(9));
+        girl.SendMessage("OnMouseDown");
+        Frames(1);
+        Tap(next);
+        Frames(1);
+        Assert.Equal(9999, FeederTask_00008.FeederTask_00008_Save);
+        girl.SendMessage("OnMouseDown");
+        Frames(1);
+        Tap(next);
+        Tap(xuan1);
+        Tap(next);
+        Frames(60);
+        Assert.Equal(1, FeederTask_00008.FeederTask_00008_Save);
+        Assert.Single(grid.GetComponentsInChildren<UI_2Jdk_TaskList_button>(true), e => e.Num_ID == 9);
+        NoErrors();
+    }
+
     [Fact]
     public void TheMainTaskIsListedByNameAndAdvancesOnItsKills()
     {
